@@ -1,0 +1,47 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Sweeps the shine image's local x between x1 and x2, half transparent going out and fully
+/// transparent coming back.
+/// </summary>
+public class Shine : MonoBehaviour {
+
+	public Image shineImg;
+	public bool shineOn;
+	public float approachSpeed = 0.5f;
+	public float x1 = 1f;
+	public float x2 = 1.25f;
+	float currentRatio = 1f;
+
+	void Start () {
+		currentRatio = x1;
+		shineOn = true;
+	}
+
+	void Update () {
+		DoShine ();
+	}
+
+	void DoShine () {
+		// Reaching x2 hides the image for the return sweep; reaching x1 shows it at alpha 0.5.
+		if (currentRatio >= x2){
+			shineOn = true;
+			shineImg.color = new Color (1f,1f,1f,0f);
+		} else if (currentRatio <= x1) {
+			shineOn = false;
+			shineImg.color = new Color (1f,1f,1f,0.5f);
+		}
+
+		if (currentRatio <= x2 && shineOn == false) {
+			currentRatio = Mathf.MoveTowards (currentRatio, x2, Time.deltaTime * approachSpeed);
+			shineImg.transform.localPosition = new Vector3 (currentRatio, shineImg.transform.localPosition.y, shineImg.transform.localPosition.z);
+		}
+
+		if (currentRatio >= x1 && shineOn == true) {
+			currentRatio = Mathf.MoveTowards (currentRatio, x1, Time.deltaTime * approachSpeed);
+			shineImg.transform.localPosition = new Vector3 (currentRatio, shineImg.transform.localPosition.y, shineImg.transform.localPosition.z);
+		}
+	}
+
+}
