@@ -26,11 +26,11 @@ public class BackHomeManager : MonoBehaviour
             Debug.Log("Escape was pressed");
             // Branch order sets precedence: each press acts only on the first open screen matched,
             // so overlays and popups must be tested before the screens under them.
-            if (gm.gameState == GameManager.GameState.preGame && gm.GetComponent<GUIManager>().tutorialGUI.isActiveAndEnabled)   //tutorial popup back
+            if (gm.gameState == GameManager.GameState.menu && gm.GetComponent<GUIManager>().tutorialGUI.isActiveAndEnabled)   //tutorial popup back
             {
                 gm.GetComponent<GUIManager>().tutorialGUI.OnCloseButtonClick();
             }
-            else if ((gm.gameState == GameManager.GameState.preGame || gm.gameState == GameManager.GameState.pregame || gm.gameState == GameManager.GameState.gameover )&& gm.GetComponent<GUIManager>().shopGUI.isActiveAndEnabled && !gm.GetComponent<GUIManager>().preGameGUI.isActiveAndEnabled
+            else if ((gm.gameState == GameManager.GameState.menu || gm.gameState == GameManager.GameState.pregame || gm.gameState == GameManager.GameState.gameover )&& gm.GetComponent<GUIManager>().shopGUI.isActiveAndEnabled && !gm.GetComponent<GUIManager>().preGameGUI.isActiveAndEnabled
                 && !gm.GetComponent<GUIManager>().coinshopGUI.isActiveAndEnabled)
             {	//for shop going back
                 Debug.Log("in shop");
@@ -58,7 +58,7 @@ public class BackHomeManager : MonoBehaviour
                 gm.GetComponent<GUIManager>().preGameGUIO.OnHomeButtonClick();
             }
             
-            else if (gm.gameState == GameManager.GameState.preGame && gm.GetComponent<GUIManager>().multiPregame.isActiveAndEnabled)
+            else if (gm.gameState == GameManager.GameState.menu && gm.GetComponent<GUIManager>().multiPregame.isActiveAndEnabled)
             {	//for multipregame going back
                 // Inner popups close before a pending player search is cancelled, and only when
                 // neither is open does the press leave the online pregame screen.
@@ -146,27 +146,27 @@ public class BackHomeManager : MonoBehaviour
             {
                 gm.GetComponent<GUIManager>().multiGameOver.OnClickPlay();
             }
-            else if (gm.gameState == GameManager.GameState.preGame && gm.GetComponent<GUIManager>().mainMenuGUI.isActiveAndEnabled && Settings.instance.settingsGUI.activeInHierarchy)
+            else if (gm.gameState == GameManager.GameState.menu && gm.GetComponent<GUIManager>().mainMenuGUI.isActiveAndEnabled && Settings.instance.settingsGUI.activeInHierarchy)
             { //for settings going back
                 Settings.instance.Home();
             }
-            else if (gm.gameState == GameManager.GameState.preGame && gm.GetComponent<GUIManager>().mainMenuGUI.isActiveAndEnabled && gm.GetComponent<GUIManager>().mainMenuGUI.popupPanel.activeInHierarchy)
+            else if (gm.gameState == GameManager.GameState.menu && gm.GetComponent<GUIManager>().mainMenuGUI.isActiveAndEnabled && gm.GetComponent<GUIManager>().mainMenuGUI.popupPanel.activeInHierarchy)
             { //for main menu popup going back
                 gm.GetComponent<GUIManager>().mainMenuGUI.ClosePopupPanel();
             }
-            else if (gm.gameState == GameManager.GameState.preGame && spOfferPanel.activeInHierarchy)
+            else if (gm.gameState == GameManager.GameState.menu && spOfferPanel.activeInHierarchy)
             {
                 SpecialOffer.instance.OnClickHome();
             }
-            else if (gm.gameState == GameManager.GameState.preGame && usJetPanel.activeInHierarchy)
+            else if (gm.gameState == GameManager.GameState.menu && usJetPanel.activeInHierarchy)
             {
                 Subscription.instance.OnClickSubButton();
             }
-            else if (gm.gameState == GameManager.GameState.preGame && trailOfferPanel.activeInHierarchy)
+            else if (gm.gameState == GameManager.GameState.menu && trailOfferPanel.activeInHierarchy)
             {
                 TrialPlane.instance.OnClickCancle();
             }//for mainmenu quit
-            else if (gm.gameState == GameManager.GameState.preGame && gm.GetComponent<GUIManager>().mainMenuGUI.isActiveAndEnabled)
+            else if (gm.gameState == GameManager.GameState.menu && gm.GetComponent<GUIManager>().mainMenuGUI.isActiveAndEnabled)
             {
 				// The sign-in flag is cleared when Play Games is not authenticated, so the saved
 				// state matches the real sign-in status.

@@ -6,12 +6,12 @@ public class ExpandPlayerTrigger : MonoBehaviour
     void OnTriggerEnter(Collider obj)
     {
 
-        // Only the Player-tagged collider picks this up; missions count it only in single mode.
+        // Only the Player-tagged collider picks this up; missions count it only in career mode.
         if (obj.transform.tag == "Player")
         {
             PickUp();
 
-            if (ModeSelector.instance.gameMode == ModeSelector.GameMode.single)
+            if (ModeSelector.instance.gameMode == GameMode.career)
             {
                 MissionManager.instance.powersCollected += 1;
             }

@@ -141,7 +141,7 @@ public class GameOverGUI : MonoBehaviour
         // Ticks and mission texts are shown only in normal mode. This sets the components' enabled
         // flag, while Start and hideBGImages toggle their GameObjects, and both must be on for an
         // item to show.
-        if (ModeSelector.instance.gameMode != GameMode.normal)
+        if (ModeSelector.instance.gameMode != GameMode.career)
         {
             // missionsText is indexed in step with ObjTickObjects, so it needs at least as many
             // entries.
@@ -312,7 +312,7 @@ public class GameOverGUI : MonoBehaviour
             GetPlayerLevel(); //get current player level
 
             // freePlay is a string, so only the exact value "false" shows the mission breakdown.
-            if (ModeSelector.instance.gameMode == GameMode.normal && MissionManager.instance.freePlay == "false")
+            if (ModeSelector.instance.gameMode == GameMode.career && MissionManager.instance.freePlay == "false")
             {
                 ShowMissionsWithColors();
             }
@@ -915,7 +915,7 @@ public class GameOverGUI : MonoBehaviour
         scoreText.text = "" + ScoreHandler.instance.score;
         // The high score shown depends on the mode. Any mode other than these three leaves the
         // previous text.
-        if (ModeSelector.instance.gameMode == GameMode.normal)
+        if (ModeSelector.instance.gameMode == GameMode.career)
         {
             highScoreText.text = "" + ScoreHandler.instance.highScore;
         }
@@ -1434,7 +1434,7 @@ public class GameOverGUI : MonoBehaviour
 
         // Every branch opens the pre-game screen. Only normal mode without free play also loads
         // the current level into it.
-        if (MissionManager.instance.freePlay == "false" && ModeSelector.instance.gameMode == GameMode.normal)
+        if (MissionManager.instance.freePlay == "false" && ModeSelector.instance.gameMode == GameMode.career)
         {
             GUIManager.instance.ShowPreGameGUI();
             PreGameGUI.instance.GetPlayerLevel();  //for link p-2: get current level number
@@ -1477,7 +1477,7 @@ public class GameOverGUI : MonoBehaviour
             gmads.GameOverI();
         }
 
-        if (MissionManager.instance.freePlay == "false" && ModeSelector.instance.gameMode == GameMode.normal)
+        if (MissionManager.instance.freePlay == "false" && ModeSelector.instance.gameMode == GameMode.career)
         {
             GUIManager.instance.ShowPreGameGUI();
             PreGameGUI.instance.showTips();

@@ -1,0 +1,79 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// Off-screen icons for the round's spawned items: while an item is outside the view around the
+/// plane (the camera follows the plane), its icon sits at the screen edge in the item's direction.
+/// One list per item type; an item's icon goes when the item is picked up or destroyed.
+/// </summary>
+public class FollowIcons : MonoBehaviour {
+
+	public static FollowIcons instance;
+
+	// Icon templates, one per SpawnInPlaneRadius.ObjectTypeSpawn (coin, missile, bonus).
+	public GameObject coinIcon;
+	public GameObject missileIcon;
+	public GameObject bonusIcon;
+
+	// Half the world area the camera shows around the plane, and the icons' distance from the edge.
+	public float viewHalfWidth = 6f;
+	public float viewHalfHeight = 10f;
+	public float edgeOffset = 60f;
+
+	List<GameObject>[] items = {new List<GameObject>(), new List<GameObject>(), new List<GameObject>()};
+	List<GameObject>[] icons = {new List<GameObject>(), new List<GameObject>(), new List<GameObject>()};
+
+	void Awake() {
+		instance = this;
+	}
+
+	public void AddElement(SpawnInPlaneRadius.ObjectTypeSpawn type, GameObject item) {
+		GameObject template = type == SpawnInPlaneRadius.ObjectTypeSpawn.coin ? coinIcon
+			: type == SpawnInPlaneRadius.ObjectTypeSpawn.missile ? missileIcon : bonusIcon;
+		GameObject icon = Instantiate(template, transform);
+		icon.SetActive(false);
+		items[(int)type].Add(item);
+		icons[(int)type].Add(icon);
+	}
+
+	public void RemoveElement(SpawnInPlaneRadius.ObjectTypeSpawn type, GameObject item) {
+		int index = items[(int)type].IndexOf(item);
+		if (index < 0) {
+			return;
+		}
+		Destroy(icons[(int)type][index]);
+		items[(int)type].RemoveAt(index);
+		icons[(int)type].RemoveAt(index);
+	}
+
+	void Update() {
+		bool flying = GameManager.instance.gameState == GameManager.GameState.game && Plane.instance != null;
+		for (int type = 0; type < items.Length; type++) {
+			for (int i = items[type].Count - 1; i >= 0; i--) {
+				// Items cleared without a pick-up (a new round, despawned) lose their icon here.
+				if (items[type][i] == null || !items[type][i].activeInHierarchy) {
+					Destroy(icons[type][i]);
+					items[type].RemoveAt(i);
+					icons[type].RemoveAt(i);
+				} else if (flying) {
+					Place(icons[type][i], items[type][i].transform.position - Plane.instance.transform.position);
+				} else {
+					icons[type][i].SetActive(false);
+				}
+			}
+		}
+	}
+
+	void Place(GameObject icon, Vector3 offset) {
+		bool onScreen = Mathf.Abs(offset.x) <= viewHalfWidth && Mathf.Abs(offset.z) <= viewHalfHeight;
+		icon.SetActive(!onScreen);
+		if (onScreen) {
+			return;
+		}
+		// Scale the offset back onto the border of the view, then to screen pixels from the centre.
+		float toEdge = Mathf.Min(viewHalfWidth / Mathf.Abs(offset.x), viewHalfHeight / Mathf.Abs(offset.z));
+		icon.transform.localPosition = new Vector3(
+			offset.x * toEdge / viewHalfWidth * (Screen.width / 2f - edgeOffset),
+			offset.z * toEdge / viewHalfHeight * (Screen.height / 2f - edgeOffset), 0);
+	}
+}

@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Owns the shop planes: which ones were bought with coins and which one the next round flies.
+/// Both are kept in PlayerPrefs: the bought names in "BoughtItems" (joined with '|'), the chosen
+/// plane's name in "ShopItemToUse".
+/// </summary>
+public class ShopHandler : MonoBehaviour {
+
+	public static ShopHandler instance;
+
+	/// <summary>
+	/// The 20 shop planes in ShopItemProperties.planeId order, each named as CameraFollow lists it.
+	/// </summary>
+	public ShopItem[] shopItems;
+	/// <summary>
+	/// The plane everyone owns and flies when nothing else is chosen.
+	/// </summary>
+	public ShopItem defaultItem;
+
+	public ShopItem shopItemToUse;
+
+	private List<string> boughtItemsNames;
+
+	void Awake() {
+		instance = this;
+
+		boughtItemsNames = new List<string>(PlayerPrefs.GetString("BoughtItems").Split(new char[] {'|'}, StringSplitOptions.RemoveEmptyEntries));
+		if (!boughtItemsNames.Contains(defaultItem.name)) {
+			boughtItemsNames.Add(defaultItem.name);
+		}
+
+		// Read here, before any Start, because CameraFollow picks its background in Start.
+		shopItemToUse = defaultItem;
+		string savedName = PlayerPrefs.GetString("ShopItemToUse");
+		for (int i = 0; i < shopItems.Length; i++) {
+			if (shopItems[i].name == savedName) {
+				shopItemToUse = shopItems[i];
+			}
+		}
+	}
+
+	public List<string> GetBoughtItemsNames() {
+		return boughtItemsNames;
+	}
+
+	/// <summary>
+	/// Chooses the plane for the next round, saves the choice and shows its background. A plane
+	/// chosen this way has no VIP ability; VIPPlaneSelector sets one after calling this.
+	/// </summary>
+	public void SetShopItemToUse(ShopItem item) {
+		shopItemToUse = item;
+		PlayerPrefs.SetString("ShopItemToUse", item.name);
+		PlayerPrefs.Save();
+
+		SaveManager.Instance.state.vipPlaneSelected = 0;
+		SaveManager.Instance.state.shieldPlaneSelected = false;
+		SaveManager.Instance.state.boosterPlaneSelected = false;
+		SaveManager.Instance.state.shockwavePlaneSelected = false;
+		SaveManager.Instance.state.flarePlaneSelected = false;
+		SaveManager.Instance.state.shooterPlaneSelected = false;
+		SaveManager.Instance.UpdateState();
+
+		// CameraFollow sets its instance in its own Start, so a choice made before then is picked
+		// up by that Start.
+		if (CameraFollow.instance != null) {
+			CameraFollow.instance.changeBackground();
+		}
+	}
+
+	/// <summary>
+	/// Called by ShopItem.Buy, which has already marked the item unlocked: the price is paid, the
+	/// plane is saved as bought and becomes the plane in use.
+	/// </summary>
+	public void UnlockShopItem(ShopItem item) {
+		ScoreHandler.instance.removeSpecialPoints(item.price);
+
+		boughtItemsNames.Add(item.name);
+		PlayerPrefs.SetString("BoughtItems", string.Join("|", boughtItemsNames));
+		PlayerPrefs.Save();
+
+		SetShopItemToUse(item);
+	}
+}
