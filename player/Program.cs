@@ -9,7 +9,7 @@ using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
-static class Program
+public static class Program
 {
     const string Usage = "commands: tap <Component>.<Method> [argument] | key <KeyCode> | steer <value> | wait <seconds> | focus <true|false> | show | quit";
 
@@ -19,21 +19,25 @@ static class Program
         MainScene.Load();
         Frames(0.1f);
         string line;
-        while (!Engine.quitRequested && (line = Console.ReadLine()) != null)
-        {
-            string[] words = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
-            if (words.Length == 0) continue;
-            string arg = words.Length > 1 ? words[1] : null;
-            if (words[0] == "quit") break;
-            else if (words[0] == "tap" && arg != null) Tap(arg, words.Length > 2 ? words[2] : null);
-            else if (words[0] == "key" && arg != null && Enum.TryParse(arg, true, out KeyCode key)) { Input.PressKey(key); Frame(); }
-            else if (words[0] == "steer" && TryFloat(arg, out float v)) Input.SetAxis("Horizontal", v);
-            else if (words[0] == "wait" && TryFloat(arg, out float s)) Frames(s);
-            else if (words[0] == "focus" && bool.TryParse(arg, out bool f)) { Engine.SendFocus(f); Frame(); }
-            else if (words[0] == "show") Show();
-            else Console.WriteLine(Usage);
-        }
+        while (!Engine.quitRequested && (line = Console.ReadLine()) != null && Execute(line)) { }
         PlayerPrefs.Save();
+    }
+
+    // One typed line; false when it asks to quit. The tests drive the game through it too.
+    public static bool Execute(string line)
+    {
+        string[] words = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length == 0) return true;
+        string arg = words.Length > 1 ? words[1] : null;
+        if (words[0] == "quit") return false;
+        else if (words[0] == "tap" && arg != null) Tap(arg, words.Length > 2 ? words[2] : null);
+        else if (words[0] == "key" && arg != null && Enum.TryParse(arg, true, out KeyCode key)) { Input.PressKey(key); Frame(); }
+        else if (words[0] == "steer" && TryFloat(arg, out float v)) Input.SetAxis("Horizontal", v);
+        else if (words[0] == "wait" && TryFloat(arg, out float s)) Frames(s);
+        else if (words[0] == "focus" && bool.TryParse(arg, out bool f)) { Engine.SendFocus(f); Frame(); }
+        else if (words[0] == "show") Show();
+        else Console.WriteLine(Usage);
+        return true;
     }
 
     static bool TryFloat(string s, out float v)

@@ -60,7 +60,7 @@ public static class MainScene
 		GameObject pauseGo = Hidden(Go("PauseGUI", canvasGo));
 
 		// The singletons on the GameManager object.
-		SaveManager save = gmGo.AddComponent<SaveManager>();
+		gmGo.AddComponent<SaveManager>();
 		MissionManager missions = gmGo.AddComponent<MissionManager>();
 		gmGo.AddComponent<ScoreHandler>();
 		gmGo.AddComponent<ModeSelector>();
@@ -166,7 +166,7 @@ public static class MainScene
 		itemsGo.AddComponent<ItemDestroyer>();
 		sketchGo.AddComponent<SketchLinesContainer>();
 		spawners.coinspawner = Spawner("CoinSpawner", spawnersGo, SpawnInPlaneRadius.ObjectTypeSpawn.coin, 2f, 6, coin);
-		spawners.missilespawner = Spawner("MissileSpawner", spawnersGo, SpawnInPlaneRadius.ObjectTypeSpawn.missile, 4f, 4, missile);
+		spawners.missilespawner = Spawner("MissileSpawner", spawnersGo, SpawnInPlaneRadius.ObjectTypeSpawn.missile, 6f, 3, missile);
 		spawners.bonusspawner = Spawner("BonusSpawner", spawnersGo, SpawnInPlaneRadius.ObjectTypeSpawn.bonus, 7f, 2, booster, shockWave, ammo, shield);
 
 		// Main menu, with the mode scroll, its popups, settings, offers and trials.
@@ -185,6 +185,7 @@ public static class MainScene
 		playButton.AddComponent<PulsateGameObj>().gameObj = playButton;
 		GameObject popup = Hidden(Place(mm, mmGo, "popupPanel"));
 		Place(mm, popup, "popupPanelTitleText", "popupPanelBodyText", "okayText");
+		Place(mm, Hidden(Go("NoVideoAdPanel", mmGo)), "noAdText");
 		SnapScroll modeScroll = Go("ModeScroll", mmGo).AddComponent<SnapScroll>();
 		modeScroll.scrollContent = ScrollContent.gameModes;
 		modeScroll.content = Rect("content", modeScroll.gameObject);
@@ -316,6 +317,7 @@ public static class MainScene
 		omc.countd3 = countDowns[2];
 		GameObject noCoinsPopup = Hidden(Place(omc, omcGo, "noCoinsPopup"));
 		Place(omc, omcGo, "continuePlayingText", "extaLifeText", "noVideosText");
+		GameObject continueButton = Place(omc, omcGo, "continueButton");
 		lm.OMCThankyouVideoText = omc.continuePlayingText;
 		lm.OMCExtraLifeText = omc.extaLifeText;
 		lm.OMCNoVideosText = omc.noVideosText;
@@ -412,7 +414,7 @@ public static class MainScene
 			("ShopRightLockedVIP", planesVip), ("ShopPlane", planesPanel), ("ShopRightLocked", planesPanel), ("ShopPrice", planesPanel),
 			("ShopSpeed", planesPanel), ("ShopRotation", planesPanel), ("ShopSpecial", planesPanel), ("Shop", powerUps),
 			("OMCFirst", deathPopups[0]), ("OMCSecond", deathPopups[1]), ("OMCThird", deathPopups[2]), ("OMCNoCoins", noCoinsPopup),
-			("OMC", omcGo)};
+			("OMCContinue", continueButton), ("OMC", omcGo)};
 		foreach (FieldInfo field in typeof(LocalizationManager).GetFields()) {
 			if (field.FieldType == typeof(Text) && field.GetValue(lm) == null) {
 				foreach (var place in labelPlaces) {

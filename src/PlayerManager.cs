@@ -35,7 +35,9 @@ public class PlayerManager : MonoBehaviour {
 	}
 
 	void Update() {
+		// After a round the fresh plane comes with a clear field, so nothing left over is met in the menus.
 		if (Plane.instance == null && GameManager.instance.gameState != GameManager.GameState.game) {
+			ItemDestroyer.instance.ClearAllItems();
 			SpawnNewPlane();
 		}
 

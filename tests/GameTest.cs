@@ -1,0 +1,51 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// The scripts keep static singletons, so tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Each test starts a fresh MainScene with PlayerPrefs in a new temporary folder and drives it
+// with the player's typed lines.
+public abstract class GameTest : IDisposable
+{
+    protected readonly string dataFolder = Path.Combine(Path.GetTempPath(), "planegame-" + Guid.NewGuid().ToString("N"));
+
+    protected GameTest()
+    {
+        Launch();
+    }
+
+    // A start of the game on the same data folder, as a player opening the app again.
+    protected void Launch()
+    {
+        // The store connection is static in Purchaser, as it outlives a scene in the engine.
+        foreach (FieldInfo f in typeof(Purchaser).GetFields(BindingFlags.Static | BindingFlags.NonPublic).Where(f => !f.IsLiteral))
+            f.SetValue(null, null);
+        Engine.Reset(dataFolder);
+        MainScene.Load();
+        Play("wait 0.2");
+    }
+
+    protected static void Play(params string[] lines)
+    {
+        foreach (string line in lines)
+            Program.Execute(line);
+    }
+
+    protected static T Active<T>() where T : Component
+    {
+        return Engine.AllObjects.Where(go => go.activeInHierarchy).Select(go => go.GetComponent<T>()).FirstOrDefault(c => c != null);
+    }
+
+    public void Dispose()
+    {
+        Exception[] thrown = Engine.exceptions.ToArray();
+        Engine.Reset(dataFolder);
+        Directory.Delete(dataFolder, true);
+        Assert.Empty(thrown);
+    }
+}
