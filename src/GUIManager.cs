@@ -22,8 +22,14 @@ public class GUIManager : MonoBehaviour {
 	public GameOverGUI gameOverGUI;
 	public MultiGameOver multiGameOver;
 
+	/// <summary>
+	/// The shops start hidden, so they never woke; their instances are handed on here for the
+	/// offers and the store that reach them from the main menu.
+	/// </summary>
 	void Awake() {
 		instance = this;
+		ShopGUI.instance = shopGUI;
+		CoinsGUI.instance = coinshopGUI;
 	}
 
 	/// <summary>

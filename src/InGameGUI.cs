@@ -800,6 +800,8 @@ public class InGameGUI : MonoBehaviour {
 		Obj3Completed = false;
 		Obj4Completed = false;
 		Obj5Completed = false;
+		// The all-met flag ends with its round too; GameManager reads it for a one more chance in every mode.
+		continueGame = false;
 	}
 	
 	public void OnTutorialButtonClick(int num){

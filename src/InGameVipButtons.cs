@@ -19,6 +19,17 @@ public class InGameVipButtons : MonoBehaviour {
 		instance = this;
 	}
 
+	/// <summary>
+	/// The buttons belong to the round's HUD (which shows them): once it is hidden, at game over
+	/// or in the menus, they go too.
+	/// </summary>
+	void Update() {
+		bool shown = shieldButton.gameObject.activeSelf || boosterButton.gameObject.activeSelf || shockwaveButton.gameObject.activeSelf;
+		if (shown && (InGameGUI.instance == null || !InGameGUI.instance.gameObject.activeInHierarchy)) {
+			DisableAll();
+		}
+	}
+
 	public void DisableAll() {
 		StopAllCoroutines();
 		shieldButton.gameObject.SetActive(false);

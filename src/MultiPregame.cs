@@ -81,6 +81,7 @@ public class MultiPregame : MonoBehaviour {
 
 		matchMakingGo.SetActive(false);
 
+		SetIds();
 		playerIdText.text = SaveManager.Instance.state.multiPlayerId;
 
 		// Coins are read fresh each time the screen opens, so purchases made elsewhere show up;
@@ -104,7 +105,6 @@ public class MultiPregame : MonoBehaviour {
 		GameManager.instance.gameState = GameManager.GameState.menu;
 		connPopup.SetActive(false);
 		coinsPopup.SetActive(false);
-		SetIds();
 	}
 
 	public void OnPlayButtonClick () {

@@ -116,9 +116,13 @@ public class Plane : MonoBehaviour {
 
 	/// <summary>
 	/// Level up chosen at the all-objectives prompt: the missiles are cleared and the round ends as
-	/// a win.
+	/// a win. A plane that crashed just before the prompt showed has its game over under way already
+	/// (a win too, as every objective is done), so it does not end the round a second time.
 	/// </summary>
 	public void ObjectiveCompleted() {
+		if (exploded) {
+			return;
+		}
 		roundWon = true;
 		ItemDestroyer.instance.ClearAllItems();
 		GameManager.instance.GameOverWin(winDelay);

@@ -115,6 +115,15 @@ public class ShopGUI : MonoBehaviour {
 	}
 
 	/// <summary>
+	/// The coins button of the shop and of its not-enough-coins popup (which it closes): the coin
+	/// shop, whose home button (CoinsGUI, Purchaser) comes back here.
+	/// </summary>
+	public void OnClickCoinsShop() {
+		BuyPowerUps.instance.ClosePopupPanel();
+		MainMenuGUI.instance.OnCoinsShopButtonClick("shop");
+	}
+
+	/// <summary>
 	/// Opened from the pre-game screen, the shop goes back to it. Opened from the main menu, the
 	/// multiplayer screen or a game-over screen, it goes to the main menu: a game-over screen pays
 	/// its bonus again each time it is shown, and its exits have already cleared the round.

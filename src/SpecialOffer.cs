@@ -42,16 +42,9 @@ public class SpecialOffer : MonoBehaviour {
 		offerButton.SetActive(true);
 	}
 
-	/// <summary>
-	/// Opens the offer; without the store's prices it asks the store again instead.
-	/// </summary>
 	public void OnClickSpecialOffer() {
 		SoundsManager.instance.PlayMenuButtonSound();
-		if (initialized) {
-			offerPanel.SetActive(true);
-		} else {
-			Purchaser.instance.InitIAP();
-		}
+		offerPanel.SetActive(true);
 	}
 
 	public void OnClickHome() {

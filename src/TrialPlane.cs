@@ -302,9 +302,9 @@ public class TrialPlane : MonoBehaviour {
 			ExtendedPlaneObjects ();
 		}
 
-		// A countdown of a day or more, such as after the clock is set back, pulls the deadline
+		// A countdown of more than a day, such as after the clock is set back, pulls the deadline
 		// back one day.
-		if (SaveManager.Instance.state.isTrial == false && sLeft >= trialTimeForNewPlanes) {
+		if (SaveManager.Instance.state.isTrial == false && sLeft > trialTimeForNewPlanes) {
 			panelTimerText.text = string.Empty;
 			MenuTimerText.text = string.Empty;
 

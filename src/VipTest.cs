@@ -1,10 +1,8 @@
-using System;
 using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Checks VIP access whenever the store is ready or a subscription was bought, and pays the VIP
-/// daily bonus (once a calendar day, saved under "VipBonusDate").
+/// Checks VIP access whenever the store is ready or a subscription was bought.
 /// </summary>
 public class VipTest : MonoBehaviour {
 
@@ -15,7 +13,6 @@ public class VipTest : MonoBehaviour {
 	/// receipt it shows the saved VIP state.
 	/// </summary>
 	public Text vipText;
-	public int dailyBonusCoins = 500;
 
 	void Awake() {
 		instance = this;
@@ -29,19 +26,6 @@ public class VipTest : MonoBehaviour {
 			MainMenuGUI.instance.NoAds();
 		} else {
 			vipText.text = SaveManager.Instance.state.isVIPSub ? "VIP" : string.Empty;
-		}
-
-		string today = DateTime.Now.ToString("yyyyMMdd");
-		if (SaveManager.Instance.state.isVIPSub && PlayerPrefs.GetString("VipBonusDate") != today) {
-			PlayerPrefs.SetString("VipBonusDate", today);
-			PlayerPrefs.Save();
-			ScoreHandler.instance.increaseSpecialPoints(dailyBonusCoins);
-
-			MainMenuGUI.instance.dailyBonusVipCoinsText.text = LocalizationManager.vipDailyCoinsBonusString;
-			// The highlight runs on the main menu, so only while it is on screen.
-			if (MainMenuGUI.instance.isActiveAndEnabled) {
-				MainMenuGUI.instance.ShowVipBonusCoins();
-			}
 		}
 	}
 }

@@ -1,0 +1,279 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using UnityEngine;
+using Xunit;
+
+// Issue 7: multiplayer against the server stand-in (job 20) and the network utilities (job 22).
+public class MultiplayerTests : GameTest
+{
+    const string Hosts = "games.example,www.gameserver.example,www.apple.com";
+
+    // A start of the game whose fixed addresses reach the given port (the server stand-in, or a
+    // closed port for "no connection").
+    void LaunchAgainst(int port, int coins)
+    {
+        PlayerPrefs.SetInt("SPECIALPOINTS", coins);
+        PlayerPrefs.Save();
+        string before = Environment.GetEnvironmentVariable("GAME_HOST_MAP");
+        Environment.SetEnvironmentVariable("GAME_HOST_MAP", string.Join(",", Hosts.Split(',').Select(h => h + "=http://127.0.0.1:" + port)));
+        try { Launch(); } finally { Environment.SetEnvironmentVariable("GAME_HOST_MAP", before); }
+    }
+
+    static int ClosedPort()
+    {
+        using RunningGameServer gone = GameServerHost.Start(0, null);
+        return gone.Port;
+    }
+
+    // Another player's game, as their result post stores it: every second at secScore.
+    static void PostOtherGame(RunningGameServer server, int finalScore, int secScore)
+    {
+        var form = new Dictionary<string, string> { ["playername"] = "OTHER", ["userid"] = "U1", ["planeid"] = "13",
+            ["finalscore"] = finalScore.ToString(), ["result"] = "won", ["betamount"] = "100", ["missileshit"] = "3", ["totaldeaths"] = "1" };
+        for (int s = 1; s <= 60; s++) form[s + "sec"] = secScore.ToString();
+        server.Store.Save(form, IPAddress.Loopback);
+    }
+
+    static MultiPregame Pregame => GUIManager.instance.multiPregame;
+    static MultiGameManager Match => GUIManager.instance.multiGameOver.multiGameManager;
+
+    static void OpenPregame() => Play("tap SnapScroll.GoToPage 1", "tap MainMenuGUI.OnPlayButtonClick");
+
+    // Job 20: pre-game screen, match found against a game posted earlier, 3-2-1, bet taken, live
+    // opponent score, game over won (a tie counts), coins x2, wins + 1, result posted.
+    [Fact]
+    public void MatchAgainstPostedGameEndsOnGameOverAndPostsResult()
+    {
+        using RunningGameServer server = GameServerHost.Start(0, null);
+        PostOtherGame(server, 0, 20);
+        LaunchAgainst(server.Port, 1000);
+        UnityEngine.Random.InitState(7);
+
+        OpenPregame();
+        string id = SaveManager.Instance.state.multiPlayerId;
+        Assert.StartsWith("PLAYER", id);
+        Assert.Equal(id, Pregame.playerIdText.text);
+        Assert.Equal("1000", Pregame.playerCoinsText.text);
+        Play("tap MultiPregame.OnClickIncrementBet", "tap MultiPregame.OnPlayButtonClick");
+        Assert.Equal("OTHER", Pregame.opponentIdText.text);
+        Assert.Equal("LAN", Pregame.playerCountryText.text);
+        Assert.Equal("200", Pregame.betValueText.text);
+        Assert.Same(Pregame.planeSprites[13], Pregame.oppPlaneImage.sprite);
+        Assert.True(Pregame.oppPlaneExtras[0].activeSelf);
+        Assert.EndsWith(" 3", Pregame.matchStartsInText.text);
+        Assert.Equal(1000, PlayerPrefs.GetInt("SPECIALPOINTS"));
+
+        Play("wait 3.1");
+        Assert.NotNull(Active<InGameGUI>());
+        Assert.Equal(800, PlayerPrefs.GetInt("SPECIALPOINTS"));
+        Play("wait 2");
+        Assert.Equal("OTHER", Match.oppIdText.text);
+        Assert.Equal("20", Match.oppScoreText.text);
+
+        Play("wait 62");
+        MultiGameOver over = Active<MultiGameOver>();
+        Assert.NotNull(over);
+        Assert.Equal(LocalizationManager.wonString, over.titleText.text);
+        Assert.Equal("400", over.betAmtText.text);
+        Assert.Equal(1200, PlayerPrefs.GetInt("SPECIALPOINTS"));
+        Assert.Equal(1, SaveManager.Instance.state.multiWins);
+        StoredGame posted = server.Store.Games.Last();
+        Assert.Equal(2, server.Store.Games.Count);
+        Assert.Equal(id, posted.PlayerName);
+        Assert.Equal(("OTHER", "1", "won", 200), (posted.OpponentPlayerName, posted.PlayedAgainstGameId, posted.Result, posted.BetAmount));
+        Assert.Equal(Match.playerScore, posted.FinalScore);
+    }
+
+    // Job 20: no server: the no-connection popup; with the server but too few coins: the coins popup.
+    [Fact]
+    public void PlayShowsNoConnectionThenTooFewCoinsPopups()
+    {
+        LaunchAgainst(ClosedPort(), 1000);
+        Assert.False(CheckNetConn.instance.isConnected);
+        OpenPregame();
+        Play("tap MultiPregame.OnPlayButtonClick");
+        Assert.True(Pregame.connPopup.activeSelf);
+        Assert.Equal(LocalizationManager.noInternetString, Pregame.connPopupTitleText.text);
+        Assert.False(Pregame.matchMakingGo.activeSelf);
+
+        using RunningGameServer server = GameServerHost.Start(0, null);
+        LaunchAgainst(server.Port, 50);
+        OpenPregame();
+        Play("tap MultiPregame.OnPlayButtonClick");
+        Assert.True(Pregame.coinsPopup.activeSelf);
+        Assert.EndsWith(": 100", Pregame.coinsPopupInfoText.text);
+        Play("tap MultiPregame.OnPopupClose");
+        PlayerPrefs.SetInt("SPECIALPOINTS", 150);
+        Play("tap MultiPregame.OnHomeButtonClick");
+        OpenPregame();
+        Play("tap MultiPregame.OnClickIncrementBet", "tap MultiPregame.OnPlayButtonClick");
+        Assert.Equal(LocalizationManager.moreCoinsRequiredForMultiplayerString, Pregame.coinsPopupInfoText.text);
+        Assert.Empty(server.Store.Games);
+    }
+
+    // The match request's replies: "nomatches", "nullerror" (no player name), a failed request;
+    // each shows its text and the panel closes after 2 s with no coins taken.
+    [Fact]
+    public void MatchRequestRepliesNoMatchErrorAndFailure()
+    {
+        RunningGameServer server = GameServerHost.Start(0, null);
+        LaunchAgainst(server.Port, 500);
+        OpenPregame();
+        Play("tap MultiPregame.OnPlayButtonClick");
+        Assert.Equal(LocalizationManager.noMatchFoundString, Pregame.checkPlayerText.text);
+        Assert.False(Pregame.onMatchGo.activeSelf);
+        Play("wait 2.1");
+        Assert.False(Pregame.matchMakingGo.activeSelf);
+
+        PostOtherGame(server, 10, 10);
+        SaveManager.Instance.state.multiPlayerId = "";
+        Play("tap MultiPregame.OnPlayButtonClick");
+        Assert.Equal(LocalizationManager.errorTryAgainString, Pregame.checkPlayerText.text);
+
+        SaveManager.Instance.state.multiPlayerId = "PLAYER1";
+        server.Dispose();
+        Play("wait 2.1", "tap MultiPregame.OnPlayButtonClick");
+        Assert.Equal(LocalizationManager.errorTryAgainString, Pregame.checkPlayerText.text);
+        Assert.False(Pregame.checkPlayerLoadingGo.activeSelf);
+        Play("wait 2.1");
+        Assert.False(Pregame.matchMakingGo.activeSelf);
+        Assert.Equal(500, PlayerPrefs.GetInt("SPECIALPOINTS"));
+    }
+
+    // Job 20: the exit button needs a second tap within the 3 s warning; leaving shows the
+    // lost-connection popup on the pre-game screen, the bet is gone and nothing is posted.
+    [Fact]
+    public void ExitNeedsTwoTapsAndShowsLostConnectionPopup()
+    {
+        using RunningGameServer server = GameServerHost.Start(0, null);
+        PostOtherGame(server, 30, 5);
+        LaunchAgainst(server.Port, 300);
+        OpenPregame();
+        Play("tap MultiPregame.OnPlayButtonClick", "wait 4", "tap InGameGUI.OnClickExitButton");
+        InGameGUI hud = Active<InGameGUI>();
+        Assert.NotNull(hud);
+        Assert.True(hud.quitWarningText.gameObject.activeSelf);
+        Play("wait 3.1", "tap InGameGUI.OnClickExitButton");
+        Assert.NotNull(Active<InGameGUI>());
+        Play("wait 1", "tap InGameGUI.OnClickExitButton");
+        Assert.Null(Active<InGameGUI>());
+        Assert.NotNull(Active<MultiPregame>());
+        Assert.True(MultiProfile.instance.lostPopup.activeSelf);
+        Assert.Equal(LocalizationManager.lostPopupTitleString, MultiProfile.instance.lostPopupTitleText.text);
+        Assert.Equal("200", Pregame.playerCoinsText.text);
+        Play("tap MultiProfile.OnClickLostPopupOk", "wait 62");
+        Assert.False(MultiProfile.instance.lostPopup.activeSelf);
+        Assert.Single(server.Store.Games);
+    }
+
+    // Bet steps: 100s to 1000, 1000s to 10000, 10000s to the 100000 limit and back; the buttons
+    // stop at the limits; a bet above the coins is drawn grey.
+    [Fact]
+    public void BetStepsAndLimits()
+    {
+        PlayerPrefs.SetInt("SPECIALPOINTS", 250);
+        OpenPregame();
+        Assert.False(Pregame.decrementButton.interactable);
+        var up = new List<int>();
+        while (Pregame.incrementButton.interactable) {
+            Play("tap MultiPregame.OnClickIncrementBet");
+            up.Add(Pregame.currentBetValue);
+            if (Pregame.currentBetValue == 300) Assert.Contains("#606060FF>300", Pregame.betText.text);
+            if (Pregame.currentBetValue == 200) Assert.Contains("#323232FF>200", Pregame.betText.text);
+        }
+        Assert.Equal(Enumerable.Range(2, 9).Select(i => i * 100).Concat(Enumerable.Range(2, 9).Select(i => i * 1000))
+            .Concat(Enumerable.Range(2, 9).Select(i => i * 10000)), up);
+        Assert.True(Pregame.decrementButton.interactable);
+        var down = new List<int>();
+        while (Pregame.decrementButton.interactable) {
+            Play("tap MultiPregame.OnClickDecrementBet");
+            down.Add(Pregame.currentBetValue);
+        }
+        Assert.Equal(up.Take(up.Count - 1).Reverse().Append(100), down);
+        Assert.True(Pregame.incrementButton.interactable);
+    }
+
+    // The player's match score: a coin +10, two missiles colliding +20 and 2 hits, a missile
+    // reaching the plane a death and -20, never below zero.
+    [Fact]
+    public void MatchScoreFromCoinsMissilesAndDeathsNeverBelowZero()
+    {
+        using RunningGameServer server = GameServerHost.Start(0, null);
+        PostOtherGame(server, 30, 5);
+        LaunchAgainst(server.Port, 300);
+        UnityEngine.Random.InitState(3);
+        OpenPregame();
+        Play("tap MultiPregame.OnPlayButtonClick", "wait 3.1");
+        foreach (Missile m in ItemDestroyer.instance.GetComponentsInChildren<Missile>()) UnityEngine.Object.Destroy(m.gameObject);
+        Vector3 plane = Plane.instance.transform.position;
+        void Put(GameObject prefab, Vector3 at) =>
+            UnityEngine.Object.Instantiate(prefab, at, Quaternion.identity, ItemDestroyer.instance.transform).SetActive(true);
+
+        Put(SpawnerManager.instance.coinspawner.prefabs[0], plane);
+        Play("wait 0.05");
+        Assert.Equal(10, Match.playerScore);
+        Put(SpawnerManager.instance.missilespawner.prefabs[0], plane + new Vector3(8, 0, 0));
+        Put(SpawnerManager.instance.missilespawner.prefabs[0], plane + new Vector3(8, 0, 0.1f));
+        Play("wait 0.05");
+        Assert.Equal((30, 2), (Match.playerScore, Match.playerMissilesHit));
+        Put(SpawnerManager.instance.missilespawner.prefabs[0], Plane.instance.transform.position);
+        Play("wait 0.05");
+        Assert.Equal((10, 1), (Match.playerScore, Match.totalDeaths));
+        Play("wait 2.5");
+        Put(SpawnerManager.instance.missilespawner.prefabs[0], Plane.instance.transform.position);
+        Play("wait 0.05");
+        Assert.Equal((0, 2), (Match.playerScore, Match.totalDeaths));
+        Assert.Equal("0", Match.playerScoreText.text);
+    }
+
+    // The win rule on the game-over screen: a tie wins, one less loses (bet not returned), 0-0
+    // changes nothing and posts nothing.
+    [Fact]
+    public void GameOverWinRuleTieLossAndNoScore()
+    {
+        using RunningGameServer server = GameServerHost.Start(0, null);
+        LaunchAgainst(server.Port, 400);
+        OpenPregame();
+        Pregame.matchRequestDetails = new MatchRequestDetails { gameid = "9", opponentname = "OTHER", finalscore = 40 };
+        (int player, int opp, string title, int coins, int posts)[] cases = {
+            (40, 40, LocalizationManager.wonString, 600, 1), (39, 40, LocalizationManager.lostString, 600, 2), (0, 0, "", 600, 2) };
+        foreach (var c in cases) {
+            Match.playerScore = c.player;
+            Match.oppScore = c.opp;
+            GUIManager.instance.multiGameOver.titleText.text = "";
+            GUIManager.instance.ShowMultiGameOverGUI();
+            Play("wait 0.1");
+            Assert.Equal(c.title, GUIManager.instance.multiGameOver.titleText.text);
+            Assert.Equal(c.coins, PlayerPrefs.GetInt("SPECIALPOINTS"));
+            Assert.Equal(c.posts, server.Store.Games.Count);
+            GUIManager.instance.ShowPreGameGUI();
+        }
+        Assert.Equal(("lost", 39), (server.Store.Games[1].Result, server.Store.Games[1].FinalScore));
+        Assert.Equal(1, SaveManager.Instance.state.multiWins);
+    }
+
+    // Job 22: the connection flag from the check request; CheckNet has no route to its https page
+    // (the proxy does not tunnel) and says offline; GetHtmlFromUri reads the server's page start;
+    // GetIpAdd asks the address lookup through the proxy.
+    [Fact]
+    public void NetUtilitiesAgainstServer()
+    {
+        using RunningGameServer server = GameServerHost.Start(0, null);
+        LaunchAgainst(server.Port, 0);
+        Assert.True(CheckNetConn.instance.isConnected);
+        Assert.Equal("", CheckNetConn.instance.GetHtmlFromUri("http://127.0.0.1:" + ClosedPort() + "/"));
+        IWebProxy before = WebRequest.DefaultWebProxy;
+        WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + server.Port);
+        try {
+            Assert.False(CheckNetConn.instance.CheckNet());
+            string html = CheckNetConn.instance.GetHtmlFromUri("http://127.0.0.1:" + server.Port + "/");
+            Assert.Equal(80, html.Length);
+            Assert.Contains("schema.org/WebPage", html);
+            Assert.Equal("127.0.0.1", GameObject.Find("GameManager").GetComponent<GetIpAddress>().GetIpAdd());
+        } finally {
+            WebRequest.DefaultWebProxy = before;
+        }
+    }
+}
