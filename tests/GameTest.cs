@@ -22,9 +22,11 @@ public abstract class GameTest : IDisposable
     // A start of the game on the same data folder, as a player opening the app again.
     protected void Launch()
     {
-        // The store connection is static in Purchaser, as it outlives a scene in the engine.
+        // The store connection (static in Purchaser) and the Play Games scores outlive a scene, as
+        // they would in the engine; each test starts without those of earlier tests.
         foreach (FieldInfo f in typeof(Purchaser).GetFields(BindingFlags.Static | BindingFlags.NonPublic).Where(f => !f.IsLiteral))
             f.SetValue(null, null);
+        typeof(GooglePlayGames.PlayGamesPlatform).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
         Engine.Reset(dataFolder);
         MainScene.Load();
         Play("wait 0.2");

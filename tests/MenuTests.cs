@@ -143,10 +143,9 @@ public class MenuTests : GameTest
         ShareManager.instance.share("gameover", 42); // the game-over screen's share
         Play("wait 0.1");
         string message = ShareManager.instance.shareMessageMainMenu;
-        // The Play Games stand-in keeps the scores that other rounds of this run reported.
-        Assert.StartsWith("Leaderboard " + GPGSIds.leaderboard_career_high_score + ": ", Engine.printed[0]);
-        Assert.Equal(new[] {"Share: " + message, "OpenURL " + Menu.androidAppStoreUrl, "OpenURL " + RateManager.instance.androidAppStoreUrl,
-            "Share: I dodged the missiles for a score of 42! " + message}, Engine.printed.Skip(1));
+        Assert.Equal(new[] {"Leaderboard " + GPGSIds.leaderboard_career_high_score + ": no scores", "Share: " + message,
+            "OpenURL " + Menu.androidAppStoreUrl, "OpenURL " + RateManager.instance.androidAppStoreUrl,
+            "Share: I dodged the missiles for a score of 42! " + message}, Engine.printed);
     }
 
     // Rules the jobs rest on.

@@ -1,16 +1,12 @@
-using System.Reflection;
-using GooglePlayGames;
 using UnityEngine;
 using Xunit;
 
 // Issue 5: choosing a mode on the main menu's scroll, survival and time attack.
 public class ModesTests : GameTest
 {
-    // A start at the given career level, with the Play Games scores of earlier tests forgotten and
-    // the spawns seeded.
+    // A start at the given career level, with the spawns seeded.
     void StartAtLevel(int level)
     {
-        typeof(PlayGamesPlatform).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
         PlayerPrefs.SetInt("PlayerLevel", level);
         PlayerPrefs.Save();
         Launch();
