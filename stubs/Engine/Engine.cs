@@ -1,6 +1,6 @@
 // The plain stand-in of the engine's API (there is no real engine here): the frame loop
 // (Engine.Step), the objects' life cycle (Awake/OnEnable/Start/Update/OnDisable/OnDestroy),
-// deferred Destroy, Instantiate, coroutines and their yield instructions, Invoke, UI fades,
+// deferred Destroy, Instantiate, coroutines and their yield instructions, UI fades,
 // trigger contacts, and the stand-in's own extras (Reset, Run, FillEmptyFields, Print).
 using System;
 using System.Collections;
@@ -8,9 +8,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
 using System.Threading;
-using UnityEngine.Events;
 using UnityEngine.UI;
 
 namespace UnityEngine
@@ -28,55 +26,15 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { m_Seconds = seconds; }
     }
 
-    /// <summary>Resumes in the same frame, after LateUpdate (or in the next frame's end when yielded there).</summary>
+    /// <summary>Resumes at the end of the same frame (or in the next frame's end when yielded there).</summary>
     public sealed class WaitForEndOfFrame : YieldInstruction
     {
     }
 
-    public sealed class WaitForFixedUpdate : YieldInstruction
-    {
-    }
-
     /// <summary>A yield that keeps the coroutine waiting while keepWaiting is true (checked once a frame).</summary>
-    public abstract class CustomYieldInstruction : IEnumerator
+    public abstract class CustomYieldInstruction
     {
         public abstract bool keepWaiting { get; }
-        public object Current => null;
-        public bool MoveNext() => keepWaiting;
-        public virtual void Reset() => throw new NotSupportedException("this yield instruction cannot be reset");
-    }
-
-    /// <summary>Waits this many seconds of unscaled time (timeScale does not slow it).</summary>
-    public class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        double m_WaitUntil = -1;
-        public float waitTime { get; set; }
-        public WaitForSecondsRealtime(float time) { waitTime = time; }
-        public override bool keepWaiting
-        {
-            get
-            {
-                if (m_WaitUntil < 0) m_WaitUntil = Time.s_unscaledTime + waitTime;
-                bool wait = Time.s_unscaledTime < m_WaitUntil;
-                if (!wait) m_WaitUntil = -1;
-                return wait;
-            }
-        }
-        public override void Reset() { m_WaitUntil = -1; }
-    }
-
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        readonly Func<bool> m_Predicate;
-        public WaitUntil(Func<bool> predicate) { m_Predicate = predicate; }
-        public override bool keepWaiting => !m_Predicate();
-    }
-
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> m_Predicate;
-        public WaitWhile(Func<bool> predicate) { m_Predicate = predicate; }
-        public override bool keepWaiting => m_Predicate();
     }
 
     /// <summary>A running coroutine; yield it to wait until it ends.</summary>
@@ -123,8 +81,6 @@ namespace UnityEngine
         public static bool quitRequested;
         /// <summary>Exceptions thrown by scripts' messages and coroutines (logged to stderr, as the engine does, and kept here).</summary>
         public static readonly List<Exception> exceptions = new List<Exception>();
-        /// <summary>When true, an exception in a script's message is rethrown out of Step instead of only logged.</summary>
-        public static bool rethrowExceptions;
 
         [ThreadStatic] internal static GameObject s_pendingOwner;
 
@@ -132,20 +88,15 @@ namespace UnityEngine
         internal static readonly List<GameObject> s_objects = new List<GameObject>();
         static readonly List<MonoBehaviour> s_behaviours = new List<MonoBehaviour>();
         static readonly List<MonoBehaviour> s_updaters = new List<MonoBehaviour>();
-        static readonly List<MonoBehaviour> s_lateUpdaters = new List<MonoBehaviour>();
-        static readonly List<MonoBehaviour> s_fixedUpdaters = new List<MonoBehaviour>();
         static List<MonoBehaviour> s_startQueue = new List<MonoBehaviour>();
         static readonly List<Coroutine> s_coroutines = new List<Coroutine>();
-        static readonly List<InvokeEntry> s_invokes = new List<InvokeEntry>();
         static readonly List<Fade> s_fades = new List<Fade>();
         static readonly List<Collider> s_colliders = new List<Collider>();
         static HashSet<long> s_overlaps = new HashSet<long>();
         static List<Object> s_destroyQueue = new List<Object>();
-        static readonly List<KeyValuePair<Object, double>> s_timedDestroys = new List<KeyValuePair<Object, double>>();
         static bool s_inStep;
         static bool s_inEndOfFrame;
         static bool s_dirty;
-        static double s_fixedAccumulator;
 
         static Engine()
         {
@@ -178,18 +129,13 @@ namespace UnityEngine
             s_objects.Clear();
             s_behaviours.Clear();
             s_updaters.Clear();
-            s_lateUpdaters.Clear();
-            s_fixedUpdaters.Clear();
             s_startQueue = new List<MonoBehaviour>();
             foreach (Coroutine co in s_coroutines) co.m_finished = true;
             s_coroutines.Clear();
-            s_invokes.Clear();
             s_fades.Clear();
             s_colliders.Clear();
             s_overlaps = new HashSet<long>();
             s_destroyQueue = new List<Object>();
-            s_timedDestroys.Clear();
-            s_fixedAccumulator = 0;
             s_dirty = false;
 
             Time.ResetClock();
@@ -199,7 +145,6 @@ namespace UnityEngine
             quitRequested = false;
             Application.ResetState();
             AudioListener.volume = 1f;
-            AudioListener.pause = false;
 
             LoadSettings(dataFolder);
             PlayerPrefs.Reload(Engine.dataFolder);
@@ -306,7 +251,6 @@ namespace UnityEngine
         /// <summary>OnApplicationFocus(focus) on every active, enabled behaviour.</summary>
         public static void SendFocus(bool focus)
         {
-            Application.isFocused = focus;
             object[] args = { focus };
             foreach (MonoBehaviour mb in s_behaviours.ToArray())
                 if (!mb.m_destroyed && mb.m_enabledCalled && mb.m_messages.onApplicationFocus != null)
@@ -316,9 +260,8 @@ namespace UnityEngine
         // =============================================================== the frame
 
         /// <summary>
-        /// One frame: time advances, pending Starts, FixedUpdate (at its fixed step), Update,
-        /// coroutines, Invoke timers, UI fades, trigger contacts, LateUpdate, end-of-frame
-        /// coroutines, deferred Destroy, key-downs cleared.
+        /// One frame: time advances, pending Starts, Update, coroutines, UI fades, trigger
+        /// contacts, end-of-frame coroutines, deferred Destroy, key-downs cleared.
         /// </summary>
         public static void Step(float dt = 1f / 60f)
         {
@@ -332,13 +275,10 @@ namespace UnityEngine
                 Time.Advance(dt);
                 Input.BeginFrame();
                 RunStarts();
-                RunFixedUpdates();
-                RunUpdates(s_updaters, false);
+                RunUpdates();
                 RunCoroutines(false);
-                RunInvokes();
                 RunFades();
                 RunTriggers();
-                RunUpdates(s_lateUpdaters, true);
                 s_inEndOfFrame = true;
                 RunCoroutines(true);
                 s_inEndOfFrame = false;
@@ -370,35 +310,13 @@ namespace UnityEngine
             }
         }
 
-        static void RunFixedUpdates()
+        static void RunUpdates()
         {
-            s_fixedAccumulator += Time.deltaTime;
-            float step = Time.fixedDeltaTime > 0f ? Time.fixedDeltaTime : 0.02f;
-            int guard = 0;
-            while (s_fixedAccumulator >= step && guard++ < 20)
-            {
-                s_fixedAccumulator -= step;
-                if (s_fixedUpdaters.Count == 0) continue;
-                float savedDelta = Time.s_deltaTime;
-                Time.s_deltaTime = step;
-                try
-                {
-                    foreach (MonoBehaviour mb in s_fixedUpdaters.ToArray())
-                        if (!mb.m_destroyed && mb.m_enabledCalled && mb.m_startCalled)
-                            Call(mb, mb.m_messages.fixedUpdate, null);
-                }
-                finally { Time.s_deltaTime = savedDelta; }
-            }
-            if (guard >= 20) s_fixedAccumulator = 0;
-        }
-
-        static void RunUpdates(List<MonoBehaviour> list, bool late)
-        {
-            if (list.Count == 0) return;
-            foreach (MonoBehaviour mb in list.ToArray())
+            if (s_updaters.Count == 0) return;
+            foreach (MonoBehaviour mb in s_updaters.ToArray())
             {
                 if (mb.m_destroyed || !mb.m_enabledCalled || !mb.m_startCalled) continue;
-                Call(mb, late ? mb.m_messages.lateUpdate : mb.m_messages.update, null);
+                Call(mb, mb.m_messages.update, null);
             }
         }
 
@@ -406,14 +324,13 @@ namespace UnityEngine
 
         internal sealed class MessageSet
         {
-            internal MethodInfo awake, onEnable, start, update, lateUpdate, fixedUpdate, onDisable, onDestroy;
-            internal MethodInfo onTriggerEnter, onTriggerExit, onApplicationFocus, onApplicationPause;
+            internal MethodInfo awake, onEnable, start, update, onDisable, onDestroy;
+            internal MethodInfo onTriggerEnter, onApplicationFocus;
             internal bool startIsCoroutine;
             internal bool needsStartGate;
         }
 
         static readonly Dictionary<Type, MessageSet> s_messageCache = new Dictionary<Type, MessageSet>();
-        static readonly Dictionary<(Type, string), MethodInfo> s_invokeCache = new Dictionary<(Type, string), MethodInfo>();
         const BindingFlags DeclaredInstance = BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
         internal static MessageSet GetMessages(Type type)
@@ -428,17 +345,13 @@ namespace UnityEngine
                 onEnable = FindMessage(type, "OnEnable", none, false),
                 start = FindMessage(type, "Start", none, true),
                 update = FindMessage(type, "Update", none, false),
-                lateUpdate = FindMessage(type, "LateUpdate", none, false),
-                fixedUpdate = FindMessage(type, "FixedUpdate", none, false),
                 onDisable = FindMessage(type, "OnDisable", none, false),
                 onDestroy = FindMessage(type, "OnDestroy", none, false),
                 onTriggerEnter = FindMessage(type, "OnTriggerEnter", collider, false),
-                onTriggerExit = FindMessage(type, "OnTriggerExit", collider, false),
                 onApplicationFocus = FindMessage(type, "OnApplicationFocus", flag, false),
-                onApplicationPause = FindMessage(type, "OnApplicationPause", flag, false),
             };
             set.startIsCoroutine = set.start != null && set.start.ReturnType == typeof(IEnumerator);
-            set.needsStartGate = set.start != null || set.update != null || set.lateUpdate != null || set.fixedUpdate != null;
+            set.needsStartGate = set.start != null || set.update != null;
             s_messageCache[type] = set;
             return set;
         }
@@ -452,14 +365,6 @@ namespace UnityEngine
                 if (m == null || m.IsAbstract || m.IsGenericMethodDefinition) continue;
                 if (m.ReturnType == typeof(void) || (allowCoroutine && m.ReturnType == typeof(IEnumerator))) return m;
             }
-            return null;
-        }
-
-        static MethodInfo FindNamedMethod(Type type, string name, int paramCount)
-        {
-            for (Type t = type; t != null && t != typeof(object); t = t.BaseType)
-                foreach (MethodInfo m in t.GetMethods(DeclaredInstance))
-                    if (m.Name == name && !m.IsGenericMethodDefinition && m.GetParameters().Length == paramCount) return m;
             return null;
         }
 
@@ -482,48 +387,11 @@ namespace UnityEngine
             exceptions.Add(e);
             string who = context is null ? "" : context.GetType().Name + ".";
             Console.Error.WriteLine("Exception in " + who + where + ": " + e);
-            if (rethrowExceptions) ExceptionDispatchInfo.Capture(e).Throw();
-        }
-
-        internal static void SendMessage(GameObject go, string methodName, object value, bool hasValue, SendMessageOptions options)
-        {
-            bool received = false;
-            foreach (Component c in go.m_components.ToArray())
-            {
-                if (!(c is MonoBehaviour mb) || mb.m_destroyed) continue;
-                MethodInfo withArg = hasValue ? FindNamedMethod(mb.GetType(), methodName, 1) : null;
-                if (withArg != null)
-                {
-                    received = true;
-                    Call(mb, withArg, new[] { value });
-                    continue;
-                }
-                MethodInfo noArg = FindNamedMethod(mb.GetType(), methodName, 0);
-                if (noArg != null)
-                {
-                    received = true;
-                    Call(mb, noArg, null);
-                }
-            }
-            if (!received && options == SendMessageOptions.RequireReceiver)
-                Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
 
         // =============================================================== objects and components
 
         internal static void RegisterObject(GameObject go) => s_objects.Add(go);
-
-        internal static int RootIndex(Transform t)
-        {
-            int i = 0;
-            foreach (GameObject g in s_objects)
-            {
-                if (g.m_destroyed || !(g.m_transform.m_parent is null)) continue;
-                if (ReferenceEquals(g.m_transform, t)) return i;
-                i++;
-            }
-            return -1;
-        }
 
         internal static T CreateRawComponent<T>(GameObject go) where T : Component, new()
         {
@@ -547,18 +415,8 @@ namespace UnityEngine
                 mb.m_messages = GetMessages(mb.GetType());
                 s_behaviours.Add(mb);
                 if (mb.m_messages.update != null) s_updaters.Add(mb);
-                if (mb.m_messages.lateUpdate != null) s_lateUpdaters.Add(mb);
-                if (mb.m_messages.fixedUpdate != null) s_fixedUpdaters.Add(mb);
             }
             else if (c is Collider col) s_colliders.Add(col);
-        }
-
-        static bool IsEnabledComponent(Component c)
-        {
-            if (c is Behaviour b) return b.m_enabled;
-            if (c is Collider col) return col.m_enabled;
-            if (c is Renderer r) return r.m_enabled;
-            return true;
         }
 
         internal static Component AddComponent(GameObject go, Type type)
@@ -580,14 +438,8 @@ namespace UnityEngine
             }
             if (type == typeof(Transform)) return go.m_transform;
             if (type == typeof(RectTransform)) return MakeRectTransform(go);
-            if (type.IsDefined(typeof(DisallowMultipleComponent), true) && go.GetComponent(type) != null)
-            {
-                Debug.LogWarning("AddComponent: " + type.Name + " is already on " + go.name + " and allows only one");
-                return null;
-            }
             foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (Type required in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
-                    if (required != null && go.GetComponent(required) == null) AddComponent(go, required);
+                if (rc.m_Type0 != null && go.GetComponent(rc.m_Type0) == null) AddComponent(go, rc.m_Type0);
 
             Component c;
             GameObject previous = s_pendingOwner;
@@ -605,11 +457,7 @@ namespace UnityEngine
             c.m_gameObject = go;
             go.m_components.Add(c);
             RegisterComponent(c);
-            if (go.activeInHierarchy)
-            {
-                if (c is MonoBehaviour mb) ActivateBehaviour(mb);
-                else if (c is IEngineActivation hook && IsEnabledComponent(c)) hook.OnEngineActivated();
-            }
+            if (go.activeInHierarchy && c is MonoBehaviour mb) ActivateBehaviour(mb);
             return c;
         }
 
@@ -654,7 +502,6 @@ namespace UnityEngine
                 if (!go.activeInHierarchy) return;
                 if (c.m_destroyed) continue;
                 if (c is MonoBehaviour mb) ActivateBehaviour(mb);
-                else if (c is IEngineActivation hook && IsEnabledComponent(c)) hook.OnEngineActivated();
             }
             foreach (Transform child in go.m_transform.m_children.ToArray())
             {
@@ -723,7 +570,6 @@ namespace UnityEngine
                     DisableBehaviour(mb);
                     StopAllCoroutines(mb);
                 }
-                else if (c is IEngineActivation hook && IsEnabledComponent(c)) hook.OnEngineDeactivated();
             }
             foreach (Transform child in go.m_transform.m_children.ToArray())
             {
@@ -734,17 +580,12 @@ namespace UnityEngine
 
         // =============================================================== destruction
 
-        internal static void QueueDestroy(Object obj, float t)
+        internal static void QueueDestroy(Object obj)
         {
             if (Object.IsNull(obj)) return;
             if (obj is Transform)
             {
                 Debug.LogError("Destroying the transform component is not permitted. Destroy the GameObject instead.");
-                return;
-            }
-            if (t > 0f)
-            {
-                s_timedDestroys.Add(new KeyValuePair<Object, double>(obj, Time.s_time + t));
                 return;
             }
             if (obj.m_destroyQueued) return;
@@ -759,9 +600,6 @@ namespace UnityEngine
             {
                 case GameObject go:
                     DestroyGameObjectNow(go);
-                    break;
-                case Transform _:
-                    Debug.LogError("Destroying the transform component is not permitted. Destroy the GameObject instead.");
                     break;
                 case Component c:
                     DestroyComponentNow(c);
@@ -786,12 +624,10 @@ namespace UnityEngine
             // OnDisable on the enabled behaviours (the object turns off), then OnDestroy on those that woke.
             foreach (GameObject n in nodes)
             {
-                bool active = n.activeInHierarchy;
                 foreach (Component c in n.m_components.ToArray())
                 {
                     if (c.m_destroyed) continue;
                     if (c is MonoBehaviour mb) DisableBehaviour(mb);
-                    else if (active && c is IEngineActivation hook && IsEnabledComponent(c)) hook.OnEngineDeactivated();
                 }
             }
             foreach (GameObject n in nodes)
@@ -800,7 +636,6 @@ namespace UnityEngine
                 {
                     if (!(c is MonoBehaviour mb) || mb.m_destroyed) continue;
                     StopAllCoroutines(mb);
-                    CancelInvoke(mb, null);
                     if (mb.m_awakeCalled && !mb.m_destroyCalled)
                     {
                         mb.m_destroyCalled = true;
@@ -832,14 +667,12 @@ namespace UnityEngine
             {
                 DisableBehaviour(mb);
                 StopAllCoroutines(mb);
-                CancelInvoke(mb, null);
                 if (mb.m_awakeCalled && !mb.m_destroyCalled)
                 {
                     mb.m_destroyCalled = true;
                     if (mb.m_messages.onDestroy != null) Call(mb, mb.m_messages.onDestroy, null);
                 }
             }
-            else if (c is IEngineActivation hook && IsEnabledComponent(c) && c.m_gameObject.activeInHierarchy) hook.OnEngineDeactivated();
             c.m_gameObject.m_components.Remove(c);
             c.m_destroyed = true;
             if (c is MonoBehaviour m2) StopAllCoroutines(m2);
@@ -848,18 +681,6 @@ namespace UnityEngine
 
         static void RunDestroys()
         {
-            if (s_timedDestroys.Count > 0)
-            {
-                List<KeyValuePair<Object, double>> due = null;
-                for (int i = s_timedDestroys.Count - 1; i >= 0; i--)
-                {
-                    if (Time.s_time < s_timedDestroys[i].Value) continue;
-                    (due ??= new List<KeyValuePair<Object, double>>()).Add(s_timedDestroys[i]);
-                    s_timedDestroys.RemoveAt(i);
-                }
-                if (due != null)
-                    for (int i = due.Count - 1; i >= 0; i--) QueueDestroy(due[i].Key, 0f);
-            }
             int guard = 0;
             while (s_destroyQueue.Count > 0 && guard++ < 64)
             {
@@ -877,8 +698,6 @@ namespace UnityEngine
             s_objects.RemoveAll(g => g.m_destroyed);
             s_behaviours.RemoveAll(b => b.m_destroyed);
             s_updaters.RemoveAll(b => b.m_destroyed);
-            s_lateUpdaters.RemoveAll(b => b.m_destroyed);
-            s_fixedUpdaters.RemoveAll(b => b.m_destroyed);
             s_colliders.RemoveAll(c => c.m_destroyed);
         }
 
@@ -913,40 +732,15 @@ namespace UnityEngine
             return !absolute || t is null;
         }
 
-        internal static Object FindObjectOfType(Type type, bool includeInactive)
-        {
-            foreach (GameObject g in s_objects)
-            {
-                if (g.m_destroyed || (!includeInactive && !g.activeInHierarchy)) continue;
-                if (type.IsInstanceOfType(g)) return g;
-                foreach (Component c in g.m_components)
-                    if (!c.m_destroyed && type.IsInstanceOfType(c)) return c;
-            }
-            return null;
-        }
-
-        internal static List<Object> FindObjectsOfType(Type type, bool includeInactive)
-        {
-            List<Object> list = new List<Object>();
-            foreach (GameObject g in s_objects)
-            {
-                if (g.m_destroyed || (!includeInactive && !g.activeInHierarchy)) continue;
-                if (type.IsInstanceOfType(g)) list.Add(g);
-                foreach (Component c in g.m_components)
-                    if (!c.m_destroyed && type.IsInstanceOfType(c)) list.Add(c);
-            }
-            return list;
-        }
-
         // =============================================================== Instantiate
 
-        internal static Object Instantiate(Object original, Transform parent, bool hasParent, bool worldPositionStays, Vector3? position, Quaternion? rotation)
+        internal static Object Instantiate(Object original, Transform parent, bool hasParent, Vector3? position, Quaternion? rotation)
         {
             if (Object.IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
-            if (original is GameObject go) return CloneTree(go, parent, hasParent, worldPositionStays, position, rotation, out _);
+            if (original is GameObject go) return CloneTree(go, parent, hasParent, position, rotation, out _);
             if (original is Component comp)
             {
-                CloneTree(comp.m_gameObject, parent, hasParent, worldPositionStays, position, rotation, out Dictionary<Object, Object> map);
+                CloneTree(comp.m_gameObject, parent, hasParent, position, rotation, out Dictionary<Object, Object> map);
                 return map[comp];
             }
             Object clone = original.CloneShallow();
@@ -957,7 +751,7 @@ namespace UnityEngine
             return clone;
         }
 
-        static GameObject CloneTree(GameObject original, Transform parent, bool hasParent, bool worldPositionStays, Vector3? position, Quaternion? rotation, out Dictionary<Object, Object> map)
+        static GameObject CloneTree(GameObject original, Transform parent, bool hasParent, Vector3? position, Quaternion? rotation, out Dictionary<Object, Object> map)
         {
             map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
             List<GameObject> clones = new List<GameObject>();
@@ -975,11 +769,6 @@ namespace UnityEngine
             {
                 rt.m_parent = parent;
                 parent.m_children.Add(rt);
-                if (worldPositionStays)
-                {
-                    rt.position = ot.position;
-                    rt.rotation = ot.rotation;
-                }
             }
             else
             {
@@ -1001,7 +790,6 @@ namespace UnityEngine
             {
                 m_activeSelf = o.m_activeSelf,
                 tag = o.tag,
-                layer = o.layer,
             };
             map[o] = n;
             clones.Add(n);
@@ -1087,8 +875,6 @@ namespace UnityEngine
                     for (int i = 0; i < array.Length; i++) copy.SetValue(RemapValue(array.GetValue(i), map), i);
                     return copy;
                 }
-                case UnityEventBase evt:
-                    return evt.CloneRemapped(map);
                 case IList list when value.GetType().IsGenericType && value.GetType().GetGenericTypeDefinition() == typeof(List<>):
                 {
                     IList copy = (IList)Activator.CreateInstance(value.GetType(), list.Count);
@@ -1133,27 +919,6 @@ namespace UnityEngine
             return c;
         }
 
-        internal static Coroutine StartCoroutineByName(MonoBehaviour owner, string methodName, object value, bool hasValue)
-        {
-            MethodInfo m = null;
-            if (hasValue) m = FindNamedMethod(owner.GetType(), methodName, 1);
-            if (m == null) m = FindNamedMethod(owner.GetType(), methodName, 0);
-            if (m == null || m.ReturnType != typeof(IEnumerator))
-            {
-                Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
-                return null;
-            }
-            object[] args = m.GetParameters().Length == 1 ? new[] { value } : null;
-            IEnumerator routine;
-            try { routine = (IEnumerator)m.Invoke(owner, BindingFlags.DoNotWrapExceptions, null, args, null); }
-            catch (Exception e)
-            {
-                ReportException(e, owner, methodName);
-                return null;
-            }
-            return StartCoroutine(owner, routine, methodName);
-        }
-
         /// <summary>Runs the coroutine until its next yield (nested enumerators run at once, like the engine).</summary>
         static void Advance(Coroutine c)
         {
@@ -1196,9 +961,6 @@ namespace UnityEngine
                     case WaitForEndOfFrame _:
                         c.m_wait = Coroutine.Wait.EndOfFrame;
                         c.m_eofFrame = s_inStep && !s_inEndOfFrame ? Time.frameCount : Time.frameCount + 1;
-                        return;
-                    case WaitForFixedUpdate _:
-                        c.m_wait = Coroutine.Wait.NextFrame;
                         return;
                     case Coroutine inner:
                         if (ReferenceEquals(inner, c))
@@ -1298,86 +1060,10 @@ namespace UnityEngine
                 if (ReferenceEquals(c.m_root, routine)) FinishCoroutine(c);
         }
 
-        internal static void StopCoroutine(MonoBehaviour owner, Coroutine routine)
-        {
-            if (routine == null || !ReferenceEquals(routine.m_owner, owner)) return;
-            FinishCoroutine(routine);
-        }
-
-        internal static void StopCoroutine(MonoBehaviour owner, string methodName)
-        {
-            foreach (Coroutine c in owner.m_coroutines.ToArray())
-                if (c.m_methodName == methodName) FinishCoroutine(c);
-        }
-
         internal static void StopAllCoroutines(MonoBehaviour owner)
         {
             if (owner.m_coroutines.Count == 0) return;
             foreach (Coroutine c in owner.m_coroutines.ToArray()) FinishCoroutine(c);
-        }
-
-        // =============================================================== Invoke
-
-        sealed class InvokeEntry
-        {
-            public MonoBehaviour target;
-            public string method;
-            public double time;
-            public float repeat;
-            public bool cancelled;
-        }
-
-        internal static void AddInvoke(MonoBehaviour target, string methodName, float time, float repeatRate)
-        {
-            if (target.m_destroyed || string.IsNullOrEmpty(methodName)) return;
-            s_invokes.Add(new InvokeEntry { target = target, method = methodName, time = Time.s_time + Math.Max(0f, time), repeat = Math.Max(0f, repeatRate) });
-        }
-
-        internal static void CancelInvoke(MonoBehaviour target, string methodName)
-        {
-            foreach (InvokeEntry e in s_invokes)
-                if (ReferenceEquals(e.target, target) && (methodName == null || e.method == methodName)) e.cancelled = true;
-        }
-
-        internal static bool IsInvoking(MonoBehaviour target, string methodName)
-        {
-            foreach (InvokeEntry e in s_invokes)
-                if (!e.cancelled && ReferenceEquals(e.target, target) && (methodName == null || e.method == methodName)) return true;
-            return false;
-        }
-
-        static void RunInvokes()
-        {
-            if (s_invokes.Count == 0) return;
-            foreach (InvokeEntry e in s_invokes.ToArray())
-            {
-                int guard = 0;
-                while (!e.cancelled && guard++ < 100)
-                {
-                    if (e.target.m_destroyed)
-                    {
-                        e.cancelled = true;
-                        break;
-                    }
-                    if (Time.s_time < e.time) break;
-                    if (e.repeat > 0f) e.time += e.repeat;
-                    else e.cancelled = true;
-                    Type type = e.target.GetType();
-                    if (!s_invokeCache.TryGetValue((type, e.method), out MethodInfo m))
-                    {
-                        m = FindNamedMethod(type, e.method, 0);
-                        s_invokeCache[(type, e.method)] = m;
-                    }
-                    if (m == null)
-                    {
-                        Debug.LogError("Trying to Invoke method: " + type.Name + "." + e.method + " couldn't be called.");
-                        e.cancelled = true;
-                        break;
-                    }
-                    Call(e.target, m, null);
-                }
-            }
-            s_invokes.RemoveAll(e => e.cancelled);
         }
 
         // =============================================================== UI fades
@@ -1388,14 +1074,14 @@ namespace UnityEngine
             public CanvasRenderer renderer;
             public Color from, to;
             public float duration, elapsed;
-            public bool ignoreTimeScale, useAlpha, useRGB, done;
+            public bool ignoreTimeScale, done;
         }
 
-        /// <summary>The engine's colour tween on a Graphic's CanvasRenderer (CrossFadeAlpha / CrossFadeColor).</summary>
-        internal static void StartFade(Graphic graphic, Color target, float duration, bool ignoreTimeScale, bool useAlpha, bool useRGB)
+        /// <summary>The engine's alpha tween on a Graphic's CanvasRenderer (CrossFadeAlpha).</summary>
+        internal static void StartFade(Graphic graphic, Color target, float duration, bool ignoreTimeScale)
         {
             CanvasRenderer cr = graphic.canvasRenderer;
-            if (cr == null || (!useRGB && !useAlpha)) return;
+            if (cr == null) return;
             foreach (Fade f in s_fades)
                 if (ReferenceEquals(f.renderer, cr)) f.done = true;
             Color current = cr.GetColor();
@@ -1408,8 +1094,6 @@ namespace UnityEngine
                 to = target,
                 duration = duration,
                 ignoreTimeScale = ignoreTimeScale,
-                useAlpha = useAlpha,
-                useRGB = useRGB,
             };
             if (!graphic.gameObject.activeInHierarchy)
             {
@@ -1423,8 +1107,7 @@ namespace UnityEngine
         static void ApplyFade(Fade f, float pct)
         {
             Color c = Color.Lerp(f.from, f.to, pct);
-            if (f.useAlpha && !f.useRGB) { c.r = f.from.r; c.g = f.from.g; c.b = f.from.b; }
-            else if (f.useRGB && !f.useAlpha) c.a = f.from.a;
+            c.r = f.from.r; c.g = f.from.g; c.b = f.from.b;
             f.renderer.SetColor(c);
         }
 
@@ -1461,22 +1144,19 @@ namespace UnityEngine
         // =============================================================== triggers
 
         static readonly List<Collider> s_activeColliders = new List<Collider>();
-        static readonly Dictionary<int, Collider> s_colliderById = new Dictionary<int, Collider>();
 
-        static bool ColliderLive(Collider c) => !c.m_destroyed && c.m_enabled && c.m_gameObject.activeInHierarchy;
+        static bool ColliderLive(Collider c) => !c.m_destroyed && c.m_gameObject.activeInHierarchy;
 
         static void RunTriggers()
         {
             if (s_colliders.Count == 0 && s_overlaps.Count == 0) return;
             s_activeColliders.Clear();
-            s_colliderById.Clear();
             float maxRadius = 0f;
             foreach (Collider c in s_colliders)
             {
                 if (!ColliderLive(c)) continue;
                 c.m_cachedPosition = c.transform.position;
                 s_activeColliders.Add(c);
-                s_colliderById[c.m_id] = c;
                 if (c.radius > maxRadius) maxRadius = c.radius;
             }
             s_activeColliders.Sort((a, b) => a.m_cachedPosition.x.CompareTo(b.m_cachedPosition.x));
@@ -1493,7 +1173,6 @@ namespace UnityEngine
                     Vector3 pb = b.m_cachedPosition;
                     if (pb.x - pa.x >= a.radius + maxRadius) break;
                     if (ReferenceEquals(a.m_gameObject, b.m_gameObject)) continue;
-                    if (!a.isTrigger && !b.isTrigger) continue;
                     float reach = a.radius + b.radius;
                     float dx = pa.x - pb.x, dy = pa.y - pb.y, dz = pa.z - pb.z;
                     if (dx * dx + dy * dy + dz * dz >= reach * reach) continue;
@@ -1503,41 +1182,27 @@ namespace UnityEngine
                         (entered ??= new List<KeyValuePair<Collider, Collider>>()).Add(new KeyValuePair<Collider, Collider>(a, b));
                 }
             }
-            List<KeyValuePair<Collider, Collider>> exited = null;
-            foreach (long key in s_overlaps)
-            {
-                if (current.Contains(key)) continue;
-                if (s_colliderById.TryGetValue((int)(key >> 32), out Collider a) && s_colliderById.TryGetValue((int)(key & 0xffffffff), out Collider b))
-                    (exited ??= new List<KeyValuePair<Collider, Collider>>()).Add(new KeyValuePair<Collider, Collider>(a, b));
-            }
             s_overlaps = current;
 
             if (entered != null)
                 foreach (KeyValuePair<Collider, Collider> p in entered)
                 {
                     if (!ColliderLive(p.Key) || !ColliderLive(p.Value)) continue;
-                    SendTrigger(p.Key.m_gameObject, p.Value, false);
+                    SendTrigger(p.Key.m_gameObject, p.Value);
                     if (!ColliderLive(p.Key) || !ColliderLive(p.Value)) continue;
-                    SendTrigger(p.Value.m_gameObject, p.Key, false);
-                }
-            if (exited != null)
-                foreach (KeyValuePair<Collider, Collider> p in exited)
-                {
-                    if (!ColliderLive(p.Key) || !ColliderLive(p.Value)) continue;
-                    SendTrigger(p.Key.m_gameObject, p.Value, true);
-                    SendTrigger(p.Value.m_gameObject, p.Key, true);
+                    SendTrigger(p.Value.m_gameObject, p.Key);
                 }
         }
 
         static long PairKey(int a, int b) => a < b ? ((long)a << 32) | (uint)b : ((long)b << 32) | (uint)a;
 
-        static void SendTrigger(GameObject go, Collider other, bool exit)
+        static void SendTrigger(GameObject go, Collider other)
         {
             object[] args = { other };
             foreach (Component c in go.m_components.ToArray())
             {
                 if (!(c is MonoBehaviour mb) || mb.m_destroyed || !mb.m_enabledCalled) continue;
-                MethodInfo m = exit ? mb.m_messages.onTriggerExit : mb.m_messages.onTriggerEnter;
+                MethodInfo m = mb.m_messages.onTriggerEnter;
                 if (m != null) Call(mb, m, args);
             }
         }
