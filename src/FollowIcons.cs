@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// <summary>
 /// Off-screen icons for the round's spawned items: while an item is outside the view around the
 /// plane (the camera follows the plane), its icon sits at the screen edge in the item's direction.
-/// One list per item type; an item's icon goes when the item is picked up or destroyed.
+/// An item's icon goes when the item is picked up or destroyed.
 /// </summary>
 public class FollowIcons : MonoBehaviour {
 
@@ -20,8 +20,8 @@ public class FollowIcons : MonoBehaviour {
 	public float viewHalfHeight = 10f;
 	public float edgeOffset = 60f;
 
-	List<GameObject>[] items = {new List<GameObject>(), new List<GameObject>(), new List<GameObject>()};
-	List<GameObject>[] icons = {new List<GameObject>(), new List<GameObject>(), new List<GameObject>()};
+	// Each spawned item with its icon.
+	readonly List<(GameObject item, GameObject icon)> tracked = new List<(GameObject item, GameObject icon)>();
 
 	void Awake() {
 		instance = this;
@@ -32,34 +32,32 @@ public class FollowIcons : MonoBehaviour {
 			: type == SpawnInPlaneRadius.ObjectTypeSpawn.missile ? missileIcon : bonusIcon;
 		GameObject icon = Instantiate(template, transform);
 		icon.SetActive(false);
-		items[(int)type].Add(item);
-		icons[(int)type].Add(icon);
+		tracked.Add((item, icon));
 	}
 
 	public void RemoveElement(SpawnInPlaneRadius.ObjectTypeSpawn type, GameObject item) {
-		int index = items[(int)type].IndexOf(item);
-		if (index < 0) {
-			return;
+		int index = tracked.FindIndex(t => t.item == item);
+		if (index >= 0) {
+			RemoveAt(index);
 		}
-		Destroy(icons[(int)type][index]);
-		items[(int)type].RemoveAt(index);
-		icons[(int)type].RemoveAt(index);
+	}
+
+	void RemoveAt(int index) {
+		Destroy(tracked[index].icon);
+		tracked.RemoveAt(index);
 	}
 
 	void Update() {
 		bool flying = GameManager.instance.gameState == GameManager.GameState.game && Plane.instance != null;
-		for (int type = 0; type < items.Length; type++) {
-			for (int i = items[type].Count - 1; i >= 0; i--) {
-				// Items cleared without a pick-up (a new round, despawned) lose their icon here.
-				if (items[type][i] == null || !items[type][i].activeInHierarchy) {
-					Destroy(icons[type][i]);
-					items[type].RemoveAt(i);
-					icons[type].RemoveAt(i);
-				} else if (flying) {
-					Place(icons[type][i], items[type][i].transform.position - Plane.instance.transform.position);
-				} else {
-					icons[type][i].SetActive(false);
-				}
+		for (int i = tracked.Count - 1; i >= 0; i--) {
+			GameObject item = tracked[i].item;
+			// Items cleared without a pick-up (a new round, despawned) lose their icon here.
+			if (item == null || !item.activeInHierarchy) {
+				RemoveAt(i);
+			} else if (flying) {
+				Place(tracked[i].icon, item.transform.position - Plane.instance.transform.position);
+			} else {
+				tracked[i].icon.SetActive(false);
 			}
 		}
 	}

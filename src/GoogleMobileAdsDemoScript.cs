@@ -31,11 +31,20 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour {
 	/// that screen's extra life.
 	/// </summary>
 	public void ShowRewardVideo() {
-		if (Advertisement.IsReady(rewardedPlacementId)) {
-			ShowOptions options = new ShowOptions();
-			options.resultCallback = HandleRewardVideoResult;
-			Advertisement.Show(rewardedPlacementId, options);
+		ShowRewarded(HandleRewardVideoResult);
+	}
+
+	/// <summary>
+	/// Shows a rewarded video when one is ready, its result going to onResult; false when none is.
+	/// </summary>
+	bool ShowRewarded(System.Action<ShowResult> onResult) {
+		if (!Advertisement.IsReady(rewardedPlacementId)) {
+			return false;
 		}
+		ShowOptions options = new ShowOptions();
+		options.resultCallback = onResult;
+		Advertisement.Show(rewardedPlacementId, options);
+		return true;
 	}
 
 	void HandleRewardVideoResult(ShowResult result) {
@@ -60,11 +69,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour {
 		freeCoinsButton = getCoinButton;
 		freeCoinsText = coinsText;
 
-		if (Advertisement.IsReady(rewardedPlacementId)) {
-			ShowOptions options = new ShowOptions();
-			options.resultCallback = HandleFreeCoinsResult;
-			Advertisement.Show(rewardedPlacementId, options);
-		} else {
+		if (!ShowRewarded(HandleFreeCoinsResult)) {
 			freeCoinsText.text = LocalizationManager.panelNoAdString;
 		}
 	}

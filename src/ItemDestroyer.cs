@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Sits on the container of the round's spawned items (missiles, coins, power-ups, bullets) and
-/// clears them when a round starts or is won.
+/// clears them when a round starts or ends.
 /// </summary>
 public class ItemDestroyer : MonoBehaviour {
 

@@ -85,9 +85,6 @@ public class Missile : MonoBehaviour {
 	}
 
 	void Remove() {
-		if (destroyed) {
-			return;
-		}
 		destroyed = true;
 		ExplosionSpawner.instance.SpawnExplosion(transform.position);
 		FollowIcons.instance.RemoveElement(SpawnInPlaneRadius.ObjectTypeSpawn.missile, gameObject);

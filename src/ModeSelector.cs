@@ -9,7 +9,6 @@ public class ModeSelector : MonoBehaviour
     public static ModeSelector instance;
 
     public GameMode gameMode;
-    public bool canPlay = true;
     // Career levels that unlock survival and time attack (the locked-mode popups name them).
     public int unlockSLev = 4;
     public int unloakTAlev = 7;
@@ -20,27 +19,22 @@ public class ModeSelector : MonoBehaviour
     }
 
     /// <summary>
-    /// Rechecked every frame, so a level gained in a round unlocks the mode still on the scroll.
+    /// Read from the current level, so a level gained in a round unlocks the mode still on the scroll.
     /// </summary>
-    void Update()
+    public bool canPlay
     {
-        CheckUnlock();
-    }
-
-    void CheckUnlock()
-    {
-        int level = MissionManager.instance.playerLevel;
-        if (gameMode == GameMode.survival)
+        get
         {
-            canPlay = level >= unlockSLev;
-        }
-        else if (gameMode == GameMode.timeattack)
-        {
-            canPlay = level >= unloakTAlev;
-        }
-        else
-        {
-            canPlay = true;
+            int level = MissionManager.instance.playerLevel;
+            if (gameMode == GameMode.survival)
+            {
+                return level >= unlockSLev;
+            }
+            if (gameMode == GameMode.timeattack)
+            {
+                return level >= unloakTAlev;
+            }
+            return true;
         }
     }
 
@@ -50,6 +44,5 @@ public class ModeSelector : MonoBehaviour
     public void SelectMode(int page)
     {
         gameMode = (GameMode)page;
-        CheckUnlock();
     }
 }

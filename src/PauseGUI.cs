@@ -25,14 +25,7 @@ public class PauseGUI : MonoBehaviour
     /// </summary>
     public void SoundImage()
     {
-        if (MainMenuGUI.soundStatus == "true")
-        {
-            soundButton.image.sprite = MainMenuGUI.instance.soundEnabledImage;
-        }
-        else
-        {
-            soundButton.image.sprite = MainMenuGUI.instance.soundDisabledImage;
-        }
+        soundButton.image.sprite = MainMenuGUI.soundStatus == "true" ? MainMenuGUI.instance.soundEnabledImage : MainMenuGUI.instance.soundDisabledImage;
     }
 
     public void OnSoundButtonClick()
@@ -41,20 +34,18 @@ public class PauseGUI : MonoBehaviour
         SoundImage();
     }
 
-    /// <summary>
-    /// Resumes play at the mode's speed (survival runs faster).
-    /// </summary>
     public void OnCloseButtonClick()
     {
         SoundsManager.instance.PlayMenuButtonSound();
         gameObject.SetActive(false);
-        if (ModeSelector.instance.gameMode == GameMode.survival)
-        {
-            Time.timeScale = GameManager.instance.survivalTimeScale;
-        }
-        else
-        {
-            Time.timeScale = 1;
-        }
+        ResumePlayTime();
+    }
+
+    /// <summary>
+    /// Resumes play at the mode's speed (survival runs faster).
+    /// </summary>
+    public static void ResumePlayTime()
+    {
+        Time.timeScale = ModeSelector.instance.gameMode == GameMode.survival ? GameManager.instance.survivalTimeScale : 1;
     }
 }

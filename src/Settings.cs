@@ -30,18 +30,10 @@ public class Settings : MonoBehaviour
     /// </summary>
     public void OnSoundButtonClick()
     {
-        if (MainMenuGUI.soundStatus == "true")
-        {
-            MainMenuGUI.soundStatus = "false";
-            AudioListener.volume = 0;
-            MainMenuGUI.instance.audioBtn.image.sprite = MainMenuGUI.instance.soundDisabledImage;
-        }
-        else
-        {
-            MainMenuGUI.soundStatus = "true";
-            AudioListener.volume = 1;
-            MainMenuGUI.instance.audioBtn.image.sprite = MainMenuGUI.instance.soundEnabledImage;
-        }
+        bool on = MainMenuGUI.soundStatus != "true";
+        MainMenuGUI.soundStatus = on ? "true" : "false";
+        AudioListener.volume = on ? 1 : 0;
+        MainMenuGUI.instance.audioBtn.image.sprite = on ? MainMenuGUI.instance.soundEnabledImage : MainMenuGUI.instance.soundDisabledImage;
         PlayerPrefs.SetString("SoundStatus", MainMenuGUI.soundStatus);
         PlayerPrefs.Save();
         SoundsManager.instance.PlayMenuButtonSound();

@@ -47,20 +47,21 @@ public class ShopHandler : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Chooses the plane for the next round, saves the choice and shows its background. A plane
-	/// chosen this way has no VIP ability; VIPPlaneSelector sets one after calling this.
+	/// Chooses the plane for the next round, saves the choice and shows its background. vipPlane
+	/// is the VIP ability it flies with (VIPPlaneSelector: its page + 1, in page order shield,
+	/// booster, shock wave, flares, bullets); 0, any other caller, is none.
 	/// </summary>
-	public void SetShopItemToUse(ShopItem item) {
+	public void SetShopItemToUse(ShopItem item, int vipPlane = 0) {
 		shopItemToUse = item;
 		PlayerPrefs.SetString("ShopItemToUse", item.name);
 		PlayerPrefs.Save();
 
-		SaveManager.Instance.state.vipPlaneSelected = 0;
-		SaveManager.Instance.state.shieldPlaneSelected = false;
-		SaveManager.Instance.state.boosterPlaneSelected = false;
-		SaveManager.Instance.state.shockwavePlaneSelected = false;
-		SaveManager.Instance.state.flarePlaneSelected = false;
-		SaveManager.Instance.state.shooterPlaneSelected = false;
+		SaveManager.Instance.state.vipPlaneSelected = vipPlane;
+		SaveManager.Instance.state.shieldPlaneSelected = vipPlane == 1;
+		SaveManager.Instance.state.boosterPlaneSelected = vipPlane == 2;
+		SaveManager.Instance.state.shockwavePlaneSelected = vipPlane == 3;
+		SaveManager.Instance.state.flarePlaneSelected = vipPlane == 4;
+		SaveManager.Instance.state.shooterPlaneSelected = vipPlane == 5;
 		SaveManager.Instance.UpdateState();
 
 		// CameraFollow sets its instance in its own Start, so a choice made before then is picked

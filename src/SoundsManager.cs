@@ -41,7 +41,7 @@ public class SoundsManager : MonoBehaviour
         Play(gameOverWinSound);
     }
 
-    // Power-up pickups (shock wave, ammo, boost).
+    // Pickups: coins and power-ups.
     public void PlayPerfectLandingSound()
     {
         Play(perfectLandingSound);

@@ -83,14 +83,7 @@ public class TutorialGUI : MonoBehaviour
         gameObject.SetActive(false);
         if (menuType == 1 && !GUIManager.instance.pauseGUI.isActiveAndEnabled)
         {
-            if (ModeSelector.instance.gameMode == GameMode.survival)
-            {
-                Time.timeScale = GameManager.instance.survivalTimeScale;
-            }
-            else
-            {
-                Time.timeScale = 1;
-            }
+            PauseGUI.ResumePlayTime();
         }
     }
 }

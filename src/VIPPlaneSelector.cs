@@ -36,13 +36,6 @@ public class VIPPlaneSelector : MonoBehaviour {
 		}
 		vipAccessText.text = string.Empty;
 
-		ShopHandler.instance.SetShopItemToUse(vipPlanes[page]);
-		SaveManager.Instance.state.vipPlaneSelected = page + 1;
-		SaveManager.Instance.state.shieldPlaneSelected = page == 0;
-		SaveManager.Instance.state.boosterPlaneSelected = page == 1;
-		SaveManager.Instance.state.shockwavePlaneSelected = page == 2;
-		SaveManager.Instance.state.flarePlaneSelected = page == 3;
-		SaveManager.Instance.state.shooterPlaneSelected = page == 4;
-		SaveManager.Instance.UpdateState();
+		ShopHandler.instance.SetShopItemToUse(vipPlanes[page], page + 1);
 	}
 }

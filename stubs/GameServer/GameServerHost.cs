@@ -13,10 +13,10 @@ using System.Text;
 
 public static class GameServerHost
 {
-    /// <summary>Starts the server on 127.0.0.1:port (0 picks a free port: see Port).</summary>
-    public static IDisposable Start(int port) { return Start(port, null); }
-
-    /// <summary>As Start(port), keeping the stored games in a JSON file as well.</summary>
+    /// <summary>
+    /// Starts the server on 127.0.0.1:port (0 picks a free port: see Port); a gamesFile keeps the
+    /// stored games in that JSON file as well.
+    /// </summary>
     public static RunningGameServer Start(int port, string gamesFile)
     {
         return new RunningGameServer(port, new GameStore(gamesFile));
@@ -80,7 +80,7 @@ public sealed class RunningGameServer : IDisposable
                 string head = $"HTTP/1.1 {status} {Reason(status)}\r\nContent-Type: {type}; charset=utf-8\r\n" +
                               $"Content-Length: {bytes.Length}\r\nConnection: close\r\n\r\n";
                 await net.WriteAsync(Encoding.ASCII.GetBytes(head));
-                if (request.Method != "HEAD") await net.WriteAsync(bytes);
+                await net.WriteAsync(bytes);
                 await net.FlushAsync();
             }
             catch (Exception e) when (e is IOException || e is SocketException || e is FormatException)
@@ -98,14 +98,12 @@ public sealed class RunningGameServer : IDisposable
             return (200, "text/plain", Store.Save(r.Form(), from));
         if (r.Method == "POST" && r.Path == "/manvsmissiles/gamerequest.php")
             return (200, "text/plain", Store.Match(r.Form(), from));
-        if (r.Method == "GET" || r.Method == "HEAD")
+        if (r.Method == "GET")
             return (200, "text/html", PageHtml);
-        if (r.Method == "CONNECT")
-            return (501, "text/plain", "tunnels (https through the proxy) are not offered");
         return (404, "text/plain", "not found");
     }
 
-    static string Reason(int status) => status switch { 200 => "OK", 404 => "Not Found", 501 => "Not Implemented", _ => "Error" };
+    static string Reason(int status) => status == 200 ? "OK" : "Not Found";
 }
 
 /// <summary>One parsed request: method, target (origin or absolute form), headers, body.</summary>
@@ -136,58 +134,23 @@ sealed class HttpRequest
         }
         else
         {
-            string host = r.Headers.GetValueOrDefault("Host", "");
-            r.Host = r.Method == "CONNECT" ? r.Target.Split(':')[0] : host.Split(':')[0];
+            r.Host = r.Headers.GetValueOrDefault("Host", "").Split(':')[0];
             int q = r.Target.IndexOf('?');
             r.Path = q < 0 ? r.Target : r.Target[..q];
         }
 
-        if (r.Headers.TryGetValue("Expect", out string expect) && expect.Equals("100-continue", StringComparison.OrdinalIgnoreCase))
-            await net.WriteAsync(Encoding.ASCII.GetBytes("HTTP/1.1 100 Continue\r\n\r\n"));
-        if (r.Headers.TryGetValue("Transfer-Encoding", out string te) && te.Contains("chunked", StringComparison.OrdinalIgnoreCase))
-        {
-            var body = new MemoryStream();
-            while (true)
-            {
-                int size = Convert.ToInt32((await reader.Line()).Split(';')[0].Trim(), 16);
-                if (size == 0) { while (!string.IsNullOrEmpty(await reader.Line())) { } break; }
-                body.Write(await reader.Bytes(size));
-                await reader.Line();
-            }
-            r.Body = body.ToArray();
-        }
-        else if (r.Headers.TryGetValue("Content-Length", out string len) && int.TryParse(len, out int n) && n > 0)
+        if (r.Headers.TryGetValue("Content-Length", out string len) && int.TryParse(len, out int n) && n > 0)
         {
             r.Body = await reader.Bytes(n);
         }
         return r;
     }
 
-    /// <summary>The posted form: url-encoded, or multipart/form-data.</summary>
+    /// <summary>The posted form (url-encoded, as WWWForm and curl -d send it).</summary>
     public Dictionary<string, string> Form()
     {
         var form = new Dictionary<string, string>();
-        string type = Headers.GetValueOrDefault("Content-Type", "");
-        string text = Encoding.UTF8.GetString(Body);
-        int b = type.IndexOf("boundary=", StringComparison.OrdinalIgnoreCase);
-        if (type.StartsWith("multipart/form-data", StringComparison.OrdinalIgnoreCase) && b >= 0)
-        {
-            string boundary = "--" + type[(b + 9)..].Split(';')[0].Trim().Trim('"');
-            foreach (string part in text.Split(boundary))
-            {
-                int split = part.IndexOf("\r\n\r\n", StringComparison.Ordinal);
-                if (split < 0) continue;
-                string head = part[..split];
-                int nameAt = head.IndexOf("name=\"", StringComparison.OrdinalIgnoreCase);
-                if (nameAt < 0) continue;
-                string name = head[(nameAt + 6)..].Split('"')[0];
-                string value = part[(split + 4)..];
-                if (value.EndsWith("\r\n")) value = value[..^2];
-                form[name] = value;
-            }
-            return form;
-        }
-        foreach (string pair in text.Split('&', StringSplitOptions.RemoveEmptyEntries))
+        foreach (string pair in Encoding.UTF8.GetString(Body).Split('&', StringSplitOptions.RemoveEmptyEntries))
         {
             int eq = pair.IndexOf('=');
             string name = eq < 0 ? pair : pair[..eq];

@@ -28,7 +28,6 @@ public sealed class StoredGame
     public int[] SecondScores { get; set; } = new int[60];
     public string Country { get; set; } = "";
     public string CountryCode { get; set; } = "";
-    public DateTime Received { get; set; }
 }
 
 public sealed class GameStore
@@ -68,7 +67,6 @@ public sealed class GameStore
             TotalDeaths = Number(form, "totaldeaths"),
             Country = country,
             CountryCode = code,
-            Received = DateTime.UtcNow,
         };
         for (int s = 1; s <= 60; s++) game.SecondScores[s - 1] = Number(form, s + "sec");
         lock (gate)

@@ -14,24 +14,15 @@ namespace UnityEngine.Advertisements
 
     public static class Advertisement
     {
-        public static bool isInitialized { get; private set; }
-
-        public static void Initialize(string gameId, bool testMode)
-        {
-            isInitialized = true;
-        }
-
         public static bool IsReady() { return true; }
 
         public static bool IsReady(string placementId) { return true; }
-
-        public static void Show() { Show(null, null); }
 
         public static void Show(string placementId) { Show(placementId, null); }
 
         public static void Show(string placementId, ShowOptions options)
         {
-            Debug.Log("Ad shown" + (placementId == null ? "" : ": " + placementId));
+            Debug.Log("Ad shown: " + placementId);
             if (options != null && options.resultCallback != null)
                 options.resultCallback(ShowResult.Finished);
         }

@@ -21,14 +21,9 @@ namespace GooglePlayGames
             }
         }
 
-        public static PlayGamesPlatform Activate() { return Instance; }
-
         public bool IsAuthenticated() { return false; }
 
         public string GetUserImageUrl() { return null; }
-
-        /// <summary>Sign-in is not available here: the callback is told it failed.</summary>
-        public void Authenticate(Action<bool> callback) { callback(false); }
 
         public void ReportScore(long score, string board, Action<bool> callback)
         {
@@ -51,27 +46,15 @@ namespace GooglePlayGames.BasicApi
 {
     public enum ResponseStatus { InternalError = -1, Success = 1 }
 
+    /// <summary>The base of the plugin's Player; the game never reads a profile.</summary>
     public class PlayGamesUserProfile
     {
-        public string userName { get; }
-        public string id { get; }
-        public string AvatarURL { get; }
-
-        public PlayGamesUserProfile(string displayName, string playerId, string avatarUrl)
-        {
-            userName = displayName;
-            id = playerId;
-            AvatarURL = avatarUrl;
-        }
+        public PlayGamesUserProfile(string displayName, string playerId, string avatarUrl) { }
     }
 }
 
 namespace Com.Google.Android.Gms.Common.Api
 {
     /// <summary>The status that an API call's Result carries.</summary>
-    public class Status
-    {
-        public int statusCode { get; }
-        public Status(int statusCode) { this.statusCode = statusCode; }
-    }
+    public class Status { }
 }
