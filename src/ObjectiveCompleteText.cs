@@ -36,6 +36,11 @@ public class ObjectiveCompleteText : MonoBehaviour {
 		StopCoroutine(FadeOut());
 	}
 	
+	// A fade stops with the HUD, so the notice ends with it too.
+	void OnDisable(){
+		text.enabled = false;
+	}
+	
 	// Update is called once per frame
 	void Update () {
 	

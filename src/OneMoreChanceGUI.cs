@@ -171,8 +171,8 @@ public class OneMoreChanceGUI : MonoBehaviour
 	public void OnOneMoreChanceVideoButtonClick()
 	{
 		SoundsManager.instance.PlayMenuButtonSound();
-		// Marks the countdown so it does not treat the time spent watching the ad as expiry.
-		countd.pressedWatchingVideo = true;
+		// Marks the countdowns so the showing one does not treat the time spent watching the ad as expiry.
+		countd.pressedWatchingVideo = countd2.pressedWatchingVideo = countd3.pressedWatchingVideo = true;
 		gads.ShowRewardVideo();
 	}
 	/// <summary>
@@ -192,6 +192,10 @@ public class OneMoreChanceGUI : MonoBehaviour
 		orText.enabled = false;
 		noThankyouButton.SetActive(false);
 		noVideosText.enabled = false;
+		// The popup's own labels (watch video, use coins, cost, no thanks) go with the offer.
+		FDPopup.SetActive(false);
+		SDPopup.SetActive(false);
+		TDPopup.SetActive(false);
 
 	}
 	public void ContinuePlaying()

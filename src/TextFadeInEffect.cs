@@ -26,7 +26,7 @@ public class TextFadeInEffect : MonoBehaviour
         Color targetColor = text.color;
         Color startColor = text.color;
         targetColor.a = 0f;
-        while (lerper > 0)
+        while (lerper < 1)
         {
             lerper += Time.deltaTime / lerpTime;
             text.color = Color.Lerp(startColor, targetColor, lerper);

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Counts the round's game time while a round is being played (not in pause or between rounds).
+/// Counts the round's flown time: while a round is being played and its plane is in the air (not
+/// in pause, between rounds or after a crash).
 /// </summary>
 public class Timer : MonoBehaviour
 {
@@ -15,7 +16,7 @@ public class Timer : MonoBehaviour
 
     void Update()
     {
-        if (GameManager.instance.gameState == GameManager.GameState.game)
+        if (GameManager.instance.gameState == GameManager.GameState.game && Plane.instance != null)
         {
             timer += Time.deltaTime;
         }

@@ -28,10 +28,10 @@ public class CareerTests : GameTest
     }
 
     // A round item put by the plane (on it: a missile crashes it, a coin is collected), then a frame.
-    static GameObject PlaceOnPlane(SpawnInPlaneRadius spawner, float x = 0)
+    static GameObject PlaceOnPlane(SpawnInPlaneRadius spawner, float x = 0, int prefab = 0, float z = 0)
     {
-        GameObject item = Object.Instantiate(spawner.prefabs[0], ItemDestroyer.instance.transform);
-        item.transform.position = Plane.instance.transform.position + new Vector3(x, 0, 0);
+        GameObject item = Object.Instantiate(spawner.prefabs[prefab], ItemDestroyer.instance.transform);
+        item.transform.position = Plane.instance.transform.position + new Vector3(x, 0, z);
         item.SetActive(true);
         Play("wait 0.02");
         return item;
@@ -108,6 +108,42 @@ public class CareerTests : GameTest
         Assert.Equal(new[] {2, 1}, new[] {MissionManager.instance.missilesDestroyed, MissionManager.instance.missilesDestroyedByCollidingIntoEachOther});
     }
 
+    // The bonus spawner's power-ups, each picked up by the plane: shield, boost, shock wave, ammo.
+    [Fact]
+    public void ThePowerUpsShieldBoostShockAndFire()
+    {
+        SpawnInPlaneRadius bonus = SpawnerManager.instance.bonusspawner;   // booster, shock wave, ammo, shield
+        StartRound();
+        PlaceOnPlane(bonus, 0, 3);
+        PlaceOnPlane(Missiles);
+        Assert.True(Plane.instance != null && Active<InGameGUI>() != null);
+
+        Transform plane = Plane.instance.transform;
+        Vector3 start = plane.position;
+        Play("wait 0.5");
+        float cruise = Vector3.Distance(start, plane.position);
+        PlaceOnPlane(bonus);
+        start = plane.position;
+        Play("wait 0.5");
+        Assert.InRange(Vector3.Distance(start, plane.position), 1.9f * cruise, 2.1f * cruise);
+
+        int destroyed = MissionManager.instance.missilesDestroyed;
+        GameObject[] near = {PlaceOnPlane(Missiles, 4), PlaceOnPlane(Missiles, -4)};
+        GameObject far = PlaceOnPlane(Missiles, 0, 0, -12);
+        PlaceOnPlane(bonus, 0, 1);
+        Assert.All(near, m => Assert.True(m == null));
+        Assert.True(far != null);
+        Object.Destroy(far);
+        Assert.Equal(destroyed + 2, MissionManager.instance.missilesDestroyed);
+
+        PlaceOnPlane(bonus, 0, 2);
+        GameObject target = PlaceOnPlane(Missiles, 8);
+        Play("wait 1");
+        Assert.True(target == null);
+        Assert.Equal(destroyed + 3, MissionManager.instance.missilesDestroyed);
+        Assert.Equal(4, MissionManager.instance.powersCollected);
+    }
+
     [Fact]
     public void AnObjectiveDoneShowsItsNoticeAndTickThenTheLevelUpPromptFreezesPlayTillContinue()
     {
@@ -138,26 +174,30 @@ public class CareerTests : GameTest
         Crash(16, false);
         Assert.True(Plane.instance == null);
         Play("wait 1.5");
+        Assert.InRange(Timer.instance.timer, 16, 16.1f);   // the clock stops with the crash
         Assert.Same(Omc, Active<OneMoreChanceGUI>());
         Assert.True(Omc.FDPopup.activeSelf);
         Assert.Equal("05", Omc.countd.text.text);
 
-        // Too few coins shows the popup; the video gives a Continue button (the countdown held).
+        // Too few coins shows the popup; coins continue the round.
         Play("tap OneMoreChanceGUI.OnOneMoreChanceButtonClick 50");   // the costs shown: 50, 100, 200
         Assert.True(Omc.noCoinsPopup.activeSelf);
-        Play("tap OneMoreChanceGUI.ClosePopupPanel", "tap OneMoreChanceGUI.OnOneMoreChanceVideoButtonClick");
-        Assert.True(Omc.continueButton.activeSelf && !Omc.noThankyouButton.activeSelf);
-        Play("wait 6", "tap OneMoreChanceGUI.ContinuePlaying");
-        Assert.Same(Hud, Active<InGameGUI>());
-        Assert.True(Plane.instance != null && Timer.instance.timer > 16);
+        Play("tap OneMoreChanceGUI.ClosePopupPanel");
+        ScoreHandler.instance.increaseSpecialPoints(150);
+        Play("tap OneMoreChanceGUI.OnOneMoreChanceButtonClick 50");
+        Assert.Equal(100, ScoreHandler.instance.specialPoints);
+        Assert.True(Plane.instance != null && Hud.isActiveAndEnabled);
 
-        // Coins continue the round.
+        // The video on the second offer gives a Continue button alone (the countdown held).
         Crash(17);
         Assert.True(Omc.SDPopup.activeSelf);
-        ScoreHandler.instance.increaseSpecialPoints(150);
-        Play("tap OneMoreChanceGUI.OnOneMoreChanceButtonClick 100");
-        Assert.Equal(50, ScoreHandler.instance.specialPoints);
-        Assert.True(Plane.instance != null && Hud.isActiveAndEnabled);
+        Play("tap OneMoreChanceGUI.OnOneMoreChanceVideoButtonClick");
+        Assert.True(Omc.continueButton.activeSelf && !Omc.noThankyouButton.activeSelf && !Omc.SDPopup.activeSelf);
+        Play("wait 6");
+        Assert.Same(Omc, Active<OneMoreChanceGUI>());
+        Play("tap OneMoreChanceGUI.ContinuePlaying");
+        Assert.Same(Hud, Active<InGameGUI>());
+        Assert.True(Plane.instance != null && Timer.instance.timer > 17);
 
         // The third offer counts down from 5 s to the game over.
         Crash(18);
@@ -179,7 +219,7 @@ public class CareerTests : GameTest
         PlaceOnPlane(Coins);
         Crash(9);
         Assert.Same(Over, Active<GameOverGUI>());
-        Assert.Equal(new[] {"30", "30", "7"}, new[] {Over.scoreText.text, Over.highScoreText.text, Over.rewardText.text});
+        Assert.Equal(new[] {"29", "29", "7"}, new[] {Over.scoreText.text, Over.highScoreText.text, Over.rewardText.text});
         Assert.Equal(2 + 7, ScoreHandler.instance.specialPoints);   // bonus: 25% of the score, whole coins
         Assert.Equal("Game Over", Over.WinLooseText.text);
         Assert.Equal("Collect 7 Coins (2/7 done)\n", Over.missionsText[0].text);
@@ -191,8 +231,8 @@ public class CareerTests : GameTest
         Assert.Equal(9 + 15, ScoreHandler.instance.specialPoints);
         Assert.False(Over.GetCoinButton.interactable);
         Play("tap GameOverGUI.OnShareButtonClick gameover", "tap GameOverGUI.OnLeaderboardButtonClick");
-        Assert.StartsWith("Share: I dodged the missiles for a score of 30! ", Engine.printed[^2]);
-        Assert.EndsWith(": 30", Engine.printed[^1]);
+        Assert.StartsWith("Share: I dodged the missiles for a score of 29! ", Engine.printed[^2]);
+        Assert.EndsWith(": 29", Engine.printed[^1]);
         Play("tap GameOverGUI.OnRetryButtonClick");
         Assert.Same(Gui.preGameGUI, Active<PreGameGUI>());
     }
@@ -256,21 +296,16 @@ public class CareerTests : GameTest
         Play("wait 1");
         Assert.False(notice.enabled || plus.enabled || Hud.scoreText1.enabled);
 
-        // TextFadeInEffect: the reward text turns white when the game-over screen first shows.
+        // TextFadeInEffect: the reward text turns white when the game-over screen first shows, and
+        // fades out 5 s later. A notice still fading when the round ends goes with its HUD.
         Over.rewardText.color = Color.red;
+        ObjectiveCompleteText.instance.Show("Done");
         Crash(5);
         Assert.Equal(Color.white, Over.rewardText.color);
-
-        // PlusScoreText: the match HUD's "+N" notice fades out.
-        ModeSelector.instance.gameMode = GameMode.multiplayer;
-        Gui.ShowInGameGUI();
-        MultiGameManager.instance.AddPlayerScore(20);
-        Text plusScore = MultiGameManager.instance.playerPlusScoreText.text;
-        Play("wait 0.75");
-        Assert.Equal("+20", plusScore.text);
-        Assert.InRange(plusScore.color.a, 0.3f, 0.7f);
-        Play("wait 1");
-        Assert.False(plusScore.enabled);
+        Play("wait 6.1");
+        Assert.Equal(0, Over.rewardText.color.a);
+        Play("tap GameOverGUI.OnRetryButtonClick", "tap PreGameGUI.OnPlayButtonClick");
+        Assert.False(notice.enabled);
     }
 
     // A crash in the 2 s before the prompt, then Level up: the round ends once, as a win (all
@@ -284,7 +319,7 @@ public class CareerTests : GameTest
         Crash(15.6f, false);
         Play("wait 3", "tap InGameGUI.OnClickLevelUp", "wait 2");
         Assert.Equal("Level 1 Completed", Over.WinLooseText.text);
-        Assert.Equal(new[] {17, 2}, new[] {ScoreHandler.instance.score, PlayerPrefs.GetInt("PlayerLevel")});
+        Assert.Equal(new[] {15, 2}, new[] {ScoreHandler.instance.score, PlayerPrefs.GetInt("PlayerLevel")});
         Play("tap GameOverGUI.OnBallShopClick");   // the game over's Shop button
         Assert.NotNull(Active<ShopGUI>());
     }

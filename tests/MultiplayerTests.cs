@@ -71,6 +71,8 @@ public class MultiplayerTests : GameTest
         Play("wait 2");
         Assert.Equal("OTHER", Match.oppIdText.text);
         Assert.Equal("20", Match.oppScoreText.text);
+        Assert.Equal("+20", Match.oppPlusScoreText.text.text);   // PlusScoreText, fading out
+        Assert.InRange(Match.oppPlusScoreText.text.color.a, 0.01f, 0.99f);
 
         Play("wait 62");
         MultiGameOver over = Active<MultiGameOver>();
