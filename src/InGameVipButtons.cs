@@ -1,10 +1,10 @@
 using UnityEngine;
 using UnityEngine.UI;
-using System.Collections;
 
 /// <summary>
 /// The in-game power buttons of the VIP planes: the shield plane shields itself, the booster plane
-/// boosts and the shock-wave plane sends a shock wave, each again after cooldown seconds.
+/// boosts and the shock-wave plane sends a shock wave, usesPerRound times a round each (the VIP
+/// tab's "Start With 10 ...").
 /// </summary>
 public class InGameVipButtons : MonoBehaviour {
 
@@ -13,7 +13,11 @@ public class InGameVipButtons : MonoBehaviour {
 	public Button shieldButton;
 	public Button boosterButton;
 	public Button shockwaveButton;
-	public float cooldown = 15f;
+	public int usesPerRound = 10;
+
+	int shieldUses;
+	int boosterUses;
+	int shockwaveUses;
 
 	void Awake() {
 		instance = this;
@@ -31,60 +35,55 @@ public class InGameVipButtons : MonoBehaviour {
 	}
 
 	public void DisableAll() {
-		StopAllCoroutines();
 		shieldButton.gameObject.SetActive(false);
 		boosterButton.gameObject.SetActive(false);
 		shockwaveButton.gameObject.SetActive(false);
 	}
 
 	public void ShieldPlaneSelected() {
-		Show(shieldButton);
+		shieldUses = Show(shieldButton);
 	}
 
 	public void BoosterPlaneSelected() {
-		Show(boosterButton);
+		boosterUses = Show(boosterButton);
 	}
 
 	public void ShockwavePlaneSelected() {
-		Show(shockwaveButton);
+		shockwaveUses = Show(shockwaveButton);
 	}
 
 	public void OnClickShield() {
-		if (Use(shieldButton)) {
+		if (Use(shieldButton, ref shieldUses)) {
 			Plane.instance.ActivateShield();
 		}
 	}
 
 	public void OnClickBooster() {
-		if (Use(boosterButton)) {
+		if (Use(boosterButton, ref boosterUses)) {
 			Plane.instance.SpeedBooster();
 		}
 	}
 
 	public void OnClickShockwave() {
-		if (Use(shockwaveButton)) {
+		if (Use(shockwaveButton, ref shockwaveUses)) {
 			Plane.instance.DestroyMissilesInRadiusOfPlane();
 		}
 	}
 
-	void Show(Button button) {
+	int Show(Button button) {
 		button.gameObject.SetActive(true);
 		button.interactable = true;
+		return usesPerRound;
 	}
 
-	bool Use(Button button) {
-		if (!button.interactable || !button.gameObject.activeSelf || Plane.instance == null
+	bool Use(Button button, ref int uses) {
+		if (uses <= 0 || !button.gameObject.activeSelf || Plane.instance == null
 			|| GameManager.instance.gameState != GameManager.GameState.game) {
 			return false;
 		}
 		SoundsManager.instance.PlayMenuButtonSound();
-		StartCoroutine(Cooldown(button));
+		uses--;
+		button.interactable = uses > 0;
 		return true;
-	}
-
-	IEnumerator Cooldown(Button button) {
-		button.interactable = false;
-		yield return new WaitForSeconds(cooldown);
-		button.interactable = true;
 	}
 }

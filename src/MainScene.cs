@@ -203,7 +203,9 @@ public static class MainScene
 			"getAllPlanesText", "dailyCoinsText", "removeAdsText", "startNowText", "cancelText");
 		Place(vipTest, mmGo, "vipText");
 
-		TrialPlane trial = Go("TrialPlane", mmGo).AddComponent<TrialPlane>();
+		// The trials' logic runs in every state (a trial ends once no round is in play); their
+		// button and panel belong to the main menu.
+		TrialPlane trial = Go("TrialPlane", canvasGo).AddComponent<TrialPlane>();
 		trial.defaultItem = planes[0];
 		trial.trailShopItems = System.Array.ConvertAll(trialPlaneIds, id => planes[id]);
 		trial.todayShopItem = planes[13];
@@ -212,15 +214,15 @@ public static class MainScene
 		trial.heliBlades = new GameObject[2];
 		trial.droneBlades = new GameObject[2];
 		trial.ufoLights = new GameObject[2];
-		Place(trial, Place(trial, trial.gameObject, "trialPlaneGo"), "MenuTimerText", "freeTrialText");
-		Place(trial, Hidden(Place(trial, trial.gameObject, "trialPanel")), "panelTimerText", "useButton", "tryThisPlaneText",
+		Place(trial, Place(trial, mmGo, "trialPlaneGo"), "MenuTimerText", "freeTrialText");
+		Place(trial, Hidden(Place(trial, mmGo, "trialPanel")), "panelTimerText", "useButton", "tryThisPlaneText",
 			"tryThisPlaneForText", "mins10Text", "offerEndsInText", "afterShortVideoAdText", "startFreeTrialText", "selectThisPlaneText");
-		USJetFreeTrial usJet = Go("USJetFreeTrial", mmGo).AddComponent<USJetFreeTrial>();
+		USJetFreeTrial usJet = Go("USJetFreeTrial", canvasGo).AddComponent<USJetFreeTrial>();
 		usJet.defaultItem = planes[0];
 		usJet.trialShopItem = planes[17];
 		usJet.menuUI = mmGo;
-		Place(usJet, Place(usJet, usJet.gameObject, "trialPlaneGo"), "MenuTimerText", "offerEndsText", "tryNowForText", "freeText");
-		Place(usJet, Hidden(Place(usJet, usJet.gameObject, "trialPanel")), "panelTimerText", "useButton", "fourthOfJulyText",
+		Place(usJet, Place(usJet, mmGo, "trialPlaneGo"), "MenuTimerText", "offerEndsText", "tryNowForText", "freeText");
+		Place(usJet, Hidden(Place(usJet, mmGo, "trialPanel")), "panelTimerText", "useButton", "fourthOfJulyText",
 			"tryThisPlaneFor24HrsText", "offerEndsInText", "startFreeTrialText", "afterShortVideoText", "selectThisPlaneText");
 
 		// The pre-game screens: career objectives, and survival / time attack. One tips list for both,
@@ -323,15 +325,17 @@ public static class MainScene
 		lm.OMCNoVideosText = omc.noVideosText;
 		back.notEnoughCoinsOMCPopup = noCoinsPopup;
 
-		// The shop: the container's child 0 is the power-ups panel (BuyPowerUps), child 1 the planes
-		// panel (ShopGUI's plane on show, the VIP tab); the not-enough-coins popup beside them.
+		// The shop: the container's child 0 is the power-ups panel, child 1 the planes panel (the
+		// regular planes group with ShopGUI's plane on show, the VIP tab); the not-enough-coins
+		// popup beside them. BuyPowerUps sits on the screen, which stays up while its popup shows.
 		ShopGUI shopGui = shopGo.AddComponent<ShopGUI>();
 		GameObject container = Go("shopItemContainer", shopGo);
 		container.AddComponent<ShopItemContainer>();
 		GameObject powerUps = shopGui.powerUpsPanel = Go("PowerUpsPanel", container);
 		GameObject planesPanel = shopGui.planesPanel = Hidden(Go("PlanesPanel", container));
-		Place(shopGui, planesPanel, "planeNameText", "priceText", "speedText", "steeringText", "planeButtonText", "inUseGo");
-		BuyPowerUps buy = powerUps.AddComponent<BuyPowerUps>();
+		GameObject regularPlanes = Go("RegularPlanes", planesPanel);
+		Place(shopGui, regularPlanes, "planeNameText", "priceText", "speedText", "steeringText", "planeButtonText", "inUseGo");
+		BuyPowerUps buy = shopGo.AddComponent<BuyPowerUps>();
 		buy.flaresUnlocksAtLevel = 8;
 		buy.shieldCost = new List<int> {50, 100, 200, 400, 800};
 		buy.boosterCost = new List<int> {50, 100, 200, 400, 800};
@@ -343,15 +347,15 @@ public static class MainScene
 		buy.shieldUpgradeDots = new List<Image>(new Image[5]);
 		buy.boosterUpgradeDots = new List<Image>(new Image[5]);
 		buy.ammoUpgradeDots = new List<Image>(new Image[5]);
-		foreach (string item in new[] {"flare", "shield", "booster", "ammo"}) {
-			Place(buy, Place(buy, powerUps, item), item + "ButtonText");
+		foreach (string item in new[] {"Flare", "Shield", "Booster", "Ammo"}) {
+			Place(buy, Place(buy, powerUps, item.ToLower()), item.ToLower() + "ButtonText");
+			Place(buy, powerUps, "unlock" + item + "Text", "coinImage" + item, "multiplier" + item + "Text");
 		}
 		buy.shopItemContainer = container;
 		GameObject shopPopup = Hidden(Place(buy, shopGo, "popupPanel"));
 		back.notEnoughCoinsShopPopup = shopPopup;
 
 		// The planes tab's regular and VIP groups; their logic sits with the shop planes.
-		GameObject regularPlanes = Go("RegularPlanes", planesPanel);
 		GameObject planesVip = Go("planesVip", planesPanel);
 		PlanesSelectorMenu selector = shopPlanesGo.AddComponent<PlanesSelectorMenu>();
 		selector.planes = new[] {regularPlanes};
@@ -411,8 +415,8 @@ public static class MainScene
 			("PreGame", preGo), ("Mode", preOGo), ("InGame", hudCGo), ("GameOverScore", scorePanel), ("GameOverHighScore", scorePanel),
 			("GameOver", overGo), ("mission", overGo), ("pause", pauseGo), ("CoinsGUI", coinsGo), ("Tutorial", tutorialGo),
 			("ShopPopup", shopPopup), ("ShopWarning", shopPopup), ("ShopGetFree", shopPopup), ("ShopVIP", planesVip),
-			("ShopRightLockedVIP", planesVip), ("ShopPlane", planesPanel), ("ShopRightLocked", planesPanel), ("ShopPrice", planesPanel),
-			("ShopSpeed", planesPanel), ("ShopRotation", planesPanel), ("ShopSpecial", planesPanel), ("Shop", powerUps),
+			("ShopRightLockedVIP", planesVip), ("ShopPlaneName", regularPlanes), ("ShopPlane", planesPanel), ("ShopRightLocked", regularPlanes),
+			("ShopPrice", regularPlanes), ("ShopSpeed", regularPlanes), ("ShopRotation", regularPlanes), ("ShopSpecial", planesPanel), ("Shop", powerUps),
 			("OMCFirst", deathPopups[0]), ("OMCSecond", deathPopups[1]), ("OMCThird", deathPopups[2]), ("OMCNoCoins", noCoinsPopup),
 			("OMCContinue", continueButton), ("OMC", omcGo)};
 		foreach (FieldInfo field in typeof(LocalizationManager).GetFields()) {

@@ -83,9 +83,13 @@ public class ShopGUI : MonoBehaviour {
 
 	/// <summary>
 	/// An owned plane is chosen. A plane above the player's level stays locked. Otherwise the price
-	/// is paid if the coins reach it, else the shop's not-enough-coins popup opens.
+	/// is paid if the coins reach it, else the shop's not-enough-coins popup opens. The button
+	/// belongs to the regular planes group: on the VIP tab it is hidden and does nothing.
 	/// </summary>
 	public void OnClickPlaneButton() {
+		if (!planeButtonText.gameObject.activeInHierarchy) {
+			return;
+		}
 		SoundsManager.instance.PlayMenuButtonSound();
 		ShopItem item = ShopHandler.instance.shopItems[currentIndex];
 

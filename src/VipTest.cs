@@ -2,7 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Checks VIP access whenever the store is ready or a subscription was bought.
+/// Checks VIP access whenever the store is ready (as the main menu opens) or a subscription was
+/// bought, and gives a VIP player the daily bonus.
 /// </summary>
 public class VipTest : MonoBehaviour {
 
@@ -13,6 +14,7 @@ public class VipTest : MonoBehaviour {
 	/// receipt it shows the saved VIP state.
 	/// </summary>
 	public Text vipText;
+	public int vipDailyCoins = 500;
 
 	void Awake() {
 		instance = this;
@@ -27,5 +29,22 @@ public class VipTest : MonoBehaviour {
 		} else {
 			vipText.text = SaveManager.Instance.state.isVIPSub ? "VIP" : string.Empty;
 		}
+		if (SaveManager.Instance.state.isVIPSub) {
+			DailyBonus();
+		}
+	}
+
+	/// <summary>
+	/// Once a day (the day kept as "VipBonusDay"): the bonus coins and the menu's bonus notice.
+	/// </summary>
+	void DailyBonus() {
+		string today = System.DateTime.Now.ToString("yyyy-MM-dd");
+		if (PlayerPrefs.GetString("VipBonusDay") == today) {
+			return;
+		}
+		PlayerPrefs.SetString("VipBonusDay", today);
+		ScoreHandler.instance.increaseSpecialPoints(vipDailyCoins);
+		MainMenuGUI.instance.dailyBonusVipCoinsText.text = LocalizationManager.vipDailyCoinsBonusString;
+		MainMenuGUI.instance.ShowVipBonusCoins();
 	}
 }

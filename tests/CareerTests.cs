@@ -108,11 +108,13 @@ public class CareerTests : GameTest
         Assert.Equal(new[] {2, 1}, new[] {MissionManager.instance.missilesDestroyed, MissionManager.instance.missilesDestroyedByCollidingIntoEachOther});
     }
 
-    // The bonus spawner's power-ups, each picked up by the plane: shield, boost, shock wave, ammo.
+    // The bonus spawner's power-ups, each picked up by the plane: shield, boost, shock wave, ammo;
+    // then the shock-wave plane's own button, 10 times a round.
     [Fact]
     public void ThePowerUpsShieldBoostShockAndFire()
     {
         SpawnInPlaneRadius bonus = SpawnerManager.instance.bonusspawner;   // booster, shock wave, ammo, shield
+        SaveManager.Instance.state.shockwavePlaneSelected = true;
         StartRound();
         PlaceOnPlane(bonus, 0, 3);
         PlaceOnPlane(Missiles);
@@ -142,6 +144,13 @@ public class CareerTests : GameTest
         Assert.True(target == null);
         Assert.Equal(destroyed + 3, MissionManager.instance.missilesDestroyed);
         Assert.Equal(4, MissionManager.instance.powersCollected);
+
+        Button shockButton = InGameVipButtons.instance.shockwaveButton;
+        target = PlaceOnPlane(Missiles, 5);
+        for (int i = 0; i < 9; i++) Play("tap InGameVipButtons.OnClickShockwave");
+        Assert.True(target == null && shockButton.interactable);
+        Play("tap InGameVipButtons.OnClickShockwave");
+        Assert.False(shockButton.interactable);
     }
 
     [Fact]

@@ -49,6 +49,9 @@ public class ShopsTests : GameTest
         Assert.Equal(850, PlayerPrefs.GetInt("SPECIALPOINTS"));
 
         Play("tap PlanesSelectorMenu.OnClickPlanesVip");
+        Assert.False(Shop.planeNameText.gameObject.activeInHierarchy || Shop.planeButtonText.gameObject.activeInHierarchy);
+        Play("tap ShopGUI.OnClickPreviousPlane", "tap ShopGUI.OnClickPreviousPlane", "tap ShopGUI.OnClickPlaneButton");   // Falcon
+        Assert.Equal(850, PlayerPrefs.GetInt("SPECIALPOINTS"));
         Assert.All(PlanesSelectorMenu.instance.lockGo, l => Assert.True(l.activeSelf));
         Assert.False(PlanesSelectorMenu.instance.playButton.activeSelf);
         Assert.Equal("Buy VIP Access", VIPPlaneSelector.instance.vipAccessText.text);
@@ -85,6 +88,8 @@ public class ShopsTests : GameTest
         Assert.False(shop.shopItemContainer.activeSelf);
         Play("key Escape");
         Assert.False(shop.popupPanel.activeSelf);
+        Play("tap BuyPowerUps.buyAmmo", "tap BuyPowerUps.ClosePopupPanel");
+        Assert.True(!shop.popupPanel.activeSelf && shop.shopItemContainer.activeSelf);
 
         Launch();
         Assert.Equal(13f, Plane.instance.InvulnerabilityBonusTime);
@@ -231,6 +236,26 @@ public class ShopsTests : GameTest
         Assert.Equal(2, State.vipPlaneSelected);
     }
 
+    // The VIP daily bonus as the menu opens: none without VIP; on subscribing, then once a day.
+    [Fact]
+    public void VipGetsTheDailyBonusOnceADay()
+    {
+        MainMenuGUI mm = MainMenuGUI.instance;
+        Assert.Equal(0, PlayerPrefs.GetInt("SPECIALPOINTS"));
+        Assert.True(string.IsNullOrEmpty(mm.dailyBonusVipCoinsText.text));
+        UnityPurchasing.MarkPaidForTest(Purchaser.kProductIDSubscription);
+        Play("tap Subscription.OnClickSubButton", "tap Purchaser.BuySubscription", "wait 0.1");
+        Assert.Equal(500, PlayerPrefs.GetInt("SPECIALPOINTS"));
+        Assert.Equal(LocalizationManager.vipDailyCoinsBonusString, mm.dailyBonusVipCoinsText.text);
+        Assert.Equal(mm.dailyBonusVipCoinsTextColors[1], mm.dailyBonusVipCoinsText.color);
+
+        Launch();
+        Assert.Equal(500, PlayerPrefs.GetInt("SPECIALPOINTS"));
+        PlayerPrefs.SetString("VipBonusDay", DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd"));
+        Launch();
+        Assert.Equal(1000, PlayerPrefs.GetInt("SPECIALPOINTS"));
+    }
+
     [Fact]
     public void PlaneWithinLevelButAboveTheCoinsOpensTheNotEnoughCoinsPopup()
     {
@@ -275,12 +300,14 @@ public class ShopsTests : GameTest
         Play("tap PreGameGUI.OnHomeButtonClick", "tap TrialPlane.OnClickWatchAd");
         Assert.Equal(started, State.trytime);
 
+        // Over on another screen than the menu (the pre-game one here).
+        Play("tap MainMenuGUI.OnPlayButtonClick");
         State.trytime = Ago(601);
         Play("wait 0.1");
         Assert.False(State.isTrial);
         Assert.Equal("Glider", ShopHandler.instance.shopItemToUse.name);
         Assert.False(TrialPlane.instance.trialPlaneGo.activeSelf);
-        Play("tap TrialPlane.OnClickWatchAd");
+        Play("tap PreGameGUI.OnHomeButtonClick", "tap TrialPlane.OnClickWatchAd");
         Assert.False(State.isTrial);
     }
 }
