@@ -77,8 +77,8 @@ namespace UnityEngine
     {
         internal int m_width;
         internal int m_height;
-        public virtual int width { get => m_width; set => m_width = value; }
-        public virtual int height { get => m_height; set => m_height = value; }
+        public int width => m_width;
+        public int height => m_height;
     }
 
     /// <summary>An image's size (no pixels are kept: nothing is drawn). LoadImage reads PNG, JPEG and GIF headers.</summary>

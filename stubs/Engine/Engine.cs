@@ -1,7 +1,7 @@
 // The plain stand-in of the engine's API (there is no real engine here): the frame loop
-// (Engine.Step), the objects' life cycle (Awake/OnEnable/Start/Update/OnDisable/OnDestroy),
+// (Engine.Step), the objects' life cycle (Awake/OnEnable/Start/Update/OnDisable),
 // deferred Destroy, Instantiate, coroutines and their yield instructions, UI fades,
-// trigger contacts, and the stand-in's own extras (Reset, Run, FillEmptyFields, Print).
+// trigger contacts, and the stand-in's own extras (Reset, FillEmptyFields, Print).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -37,30 +37,26 @@ namespace UnityEngine
         public abstract bool keepWaiting { get; }
     }
 
-    /// <summary>A running coroutine; yield it to wait until it ends.</summary>
+    /// <summary>A running coroutine.</summary>
     public sealed class Coroutine : YieldInstruction
     {
-        internal enum Wait { NextFrame, Seconds, EndOfFrame, Coroutine, Custom }
+        internal enum Wait { NextFrame, Seconds, EndOfFrame, Custom }
 
         internal readonly MonoBehaviour m_owner;
         internal readonly IEnumerator m_root;
         internal readonly string m_methodName;
-        internal readonly List<IEnumerator> m_stack = new List<IEnumerator>();
         internal bool m_finished;
         internal Wait m_wait;
         internal int m_yieldFrame;
         internal int m_eofFrame;
         internal double m_until;
-        internal Coroutine m_waitFor;
         internal CustomYieldInstruction m_custom;
-        internal List<Coroutine> m_waiters;
 
         internal Coroutine(MonoBehaviour owner, IEnumerator root, string methodName)
         {
             m_owner = owner;
             m_root = root;
             m_methodName = methodName;
-            m_stack.Add(root);
         }
     }
 
@@ -93,7 +89,7 @@ namespace UnityEngine
         static readonly List<Fade> s_fades = new List<Fade>();
         static readonly List<Collider> s_colliders = new List<Collider>();
         static HashSet<long> s_overlaps = new HashSet<long>();
-        static List<Object> s_destroyQueue = new List<Object>();
+        static List<GameObject> s_destroyQueue = new List<GameObject>();
         static bool s_inStep;
         static bool s_inEndOfFrame;
         static bool s_dirty;
@@ -135,7 +131,7 @@ namespace UnityEngine
             s_fades.Clear();
             s_colliders.Clear();
             s_overlaps = new HashSet<long>();
-            s_destroyQueue = new List<Object>();
+            s_destroyQueue = new List<GameObject>();
             s_dirty = false;
 
             Time.ResetClock();
@@ -225,13 +221,6 @@ namespace UnityEngine
                     if (!g.m_destroyed) list.Add(g);
                 return list;
             }
-        }
-
-        /// <summary>Frames of 1/60 s until that much unscaled time has passed.</summary>
-        public static void Run(float seconds)
-        {
-            int frames = (int)Math.Ceiling(seconds * 60.0 - 1e-4);
-            for (int i = 0; i < frames; i++) Step(1f / 60f);
         }
 
         /// <summary>Blocks (real time) until every WWW request has finished, or the timeout passes; true when none is left.</summary>
@@ -324,7 +313,7 @@ namespace UnityEngine
 
         internal sealed class MessageSet
         {
-            internal MethodInfo awake, onEnable, start, update, onDisable, onDestroy;
+            internal MethodInfo awake, onEnable, start, update, onDisable;
             internal MethodInfo onTriggerEnter, onApplicationFocus;
             internal bool startIsCoroutine;
             internal bool needsStartGate;
@@ -346,7 +335,6 @@ namespace UnityEngine
                 start = FindMessage(type, "Start", none, true),
                 update = FindMessage(type, "Update", none, false),
                 onDisable = FindMessage(type, "OnDisable", none, false),
-                onDestroy = FindMessage(type, "OnDestroy", none, false),
                 onTriggerEnter = FindMessage(type, "OnTriggerEnter", collider, false),
                 onApplicationFocus = FindMessage(type, "OnApplicationFocus", flag, false),
             };
@@ -393,16 +381,15 @@ namespace UnityEngine
 
         internal static void RegisterObject(GameObject go) => s_objects.Add(go);
 
-        internal static T CreateRawComponent<T>(GameObject go) where T : Component, new()
+        internal static Transform CreateTransform(GameObject go)
         {
             GameObject previous = s_pendingOwner;
             s_pendingOwner = go;
             try
             {
-                T c = new T();
+                Transform c = new Transform();
                 c.m_gameObject = go;
-                if (c is Transform) go.m_components.Insert(0, c);
-                else go.m_components.Add(c);
+                go.m_components.Insert(0, c);
                 return c;
             }
             finally { s_pendingOwner = previous; }
@@ -436,7 +423,6 @@ namespace UnityEngine
                 Debug.LogError("AddComponent: cannot add the abstract type " + type.FullName);
                 return null;
             }
-            if (type == typeof(Transform)) return go.m_transform;
             if (type == typeof(RectTransform)) return MakeRectTransform(go);
             foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
                 if (rc.m_Type0 != null && go.GetComponent(rc.m_Type0) == null) AddComponent(go, rc.m_Type0);
@@ -580,34 +566,12 @@ namespace UnityEngine
 
         // =============================================================== destruction
 
-        internal static void QueueDestroy(Object obj)
+        internal static void QueueDestroy(GameObject go)
         {
-            if (Object.IsNull(obj)) return;
-            if (obj is Transform)
-            {
-                Debug.LogError("Destroying the transform component is not permitted. Destroy the GameObject instead.");
-                return;
-            }
-            if (obj.m_destroyQueued) return;
-            obj.m_destroyQueued = true;
-            s_destroyQueue.Add(obj);
-        }
-
-        internal static void DestroyNow(Object obj)
-        {
-            if (Object.IsNull(obj)) return;
-            switch (obj)
-            {
-                case GameObject go:
-                    DestroyGameObjectNow(go);
-                    break;
-                case Component c:
-                    DestroyComponentNow(c);
-                    break;
-                default:
-                    obj.m_destroyed = true;
-                    break;
-            }
+            if (Object.IsNull(go)) return;
+            if (go.m_destroyQueued) return;
+            go.m_destroyQueued = true;
+            s_destroyQueue.Add(go);
         }
 
         static void CollectTree(GameObject go, List<GameObject> into)
@@ -619,28 +583,16 @@ namespace UnityEngine
 
         static void DestroyGameObjectNow(GameObject go)
         {
+            if (Object.IsNull(go)) return;
             List<GameObject> nodes = new List<GameObject>();
             CollectTree(go, nodes);
-            // OnDisable on the enabled behaviours (the object turns off), then OnDestroy on those that woke.
+            // OnDisable on the enabled behaviours (the object turns off).
             foreach (GameObject n in nodes)
             {
                 foreach (Component c in n.m_components.ToArray())
                 {
                     if (c.m_destroyed) continue;
                     if (c is MonoBehaviour mb) DisableBehaviour(mb);
-                }
-            }
-            foreach (GameObject n in nodes)
-            {
-                foreach (Component c in n.m_components.ToArray())
-                {
-                    if (!(c is MonoBehaviour mb) || mb.m_destroyed) continue;
-                    StopAllCoroutines(mb);
-                    if (mb.m_awakeCalled && !mb.m_destroyCalled)
-                    {
-                        mb.m_destroyCalled = true;
-                        if (mb.m_messages.onDestroy != null) Call(mb, mb.m_messages.onDestroy, null);
-                    }
                 }
             }
             Transform tr = go.m_transform;
@@ -661,32 +613,14 @@ namespace UnityEngine
             s_dirty = true;
         }
 
-        static void DestroyComponentNow(Component c)
-        {
-            if (c is MonoBehaviour mb)
-            {
-                DisableBehaviour(mb);
-                StopAllCoroutines(mb);
-                if (mb.m_awakeCalled && !mb.m_destroyCalled)
-                {
-                    mb.m_destroyCalled = true;
-                    if (mb.m_messages.onDestroy != null) Call(mb, mb.m_messages.onDestroy, null);
-                }
-            }
-            c.m_gameObject.m_components.Remove(c);
-            c.m_destroyed = true;
-            if (c is MonoBehaviour m2) StopAllCoroutines(m2);
-            s_dirty = true;
-        }
-
         static void RunDestroys()
         {
             int guard = 0;
             while (s_destroyQueue.Count > 0 && guard++ < 64)
             {
-                List<Object> queue = s_destroyQueue;
-                s_destroyQueue = new List<Object>();
-                foreach (Object o in queue) DestroyNow(o);
+                List<GameObject> queue = s_destroyQueue;
+                s_destroyQueue = new List<GameObject>();
+                foreach (GameObject g in queue) DestroyGameObjectNow(g);
             }
             Compact();
         }
@@ -705,63 +639,24 @@ namespace UnityEngine
 
         internal static GameObject FindGameObject(string name)
         {
-            if (name == null) return null;
-            if (name.IndexOf('/') >= 0)
-            {
-                bool absolute = name.StartsWith("/", StringComparison.Ordinal);
-                string[] parts = name.Trim('/').Split('/');
-                if (parts.Length == 0) return null;
-                string last = parts[parts.Length - 1];
-                foreach (GameObject g in s_objects)
-                    if (!g.m_destroyed && g.name == last && g.activeInHierarchy && MatchesPath(g, parts, absolute)) return g;
-                return null;
-            }
             foreach (GameObject g in s_objects)
                 if (!g.m_destroyed && g.name == name && g.activeInHierarchy) return g;
             return null;
         }
 
-        static bool MatchesPath(GameObject g, string[] parts, bool absolute)
-        {
-            Transform t = g.m_transform;
-            for (int i = parts.Length - 1; i >= 0; i--)
-            {
-                if (t is null || t.name != parts[i]) return false;
-                t = t.m_parent;
-            }
-            return !absolute || t is null;
-        }
-
         // =============================================================== Instantiate
 
-        internal static Object Instantiate(Object original, Transform parent, bool hasParent, Vector3? position, Quaternion? rotation)
+        internal static GameObject Instantiate(GameObject original, Transform parent, bool hasParent, Vector3? position, Quaternion? rotation)
         {
             if (Object.IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
-            if (original is GameObject go) return CloneTree(go, parent, hasParent, position, rotation, out _);
-            if (original is Component comp)
-            {
-                CloneTree(comp.m_gameObject, parent, hasParent, position, rotation, out Dictionary<Object, Object> map);
-                return map[comp];
-            }
-            Object clone = original.CloneShallow();
-            clone.m_id = Object.NewId();
-            clone.m_destroyed = false;
-            clone.m_destroyQueued = false;
-            clone.name = original.name + "(Clone)";
-            return clone;
-        }
-
-        static GameObject CloneTree(GameObject original, Transform parent, bool hasParent, Vector3? position, Quaternion? rotation, out Dictionary<Object, Object> map)
-        {
-            map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
+            Dictionary<Object, Object> map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
             List<GameObject> clones = new List<GameObject>();
             List<KeyValuePair<Component, Component>> pairs = new List<KeyValuePair<Component, Component>>();
             GameObject root = CloneNode(original, null, map, clones, pairs);
             root.name = original.name + "(Clone)";
 
-            Dictionary<Object, Object> m = map;
             foreach (KeyValuePair<Component, Component> pair in pairs)
-                if (!(pair.Value is Transform)) RemapFields(pair.Value, m);
+                if (!(pair.Value is Transform)) RemapFields(pair.Value, map);
 
             Transform rt = root.m_transform, ot = original.m_transform;
             parent = Transform.Current(parent);
@@ -799,7 +694,6 @@ namespace UnityEngine
                 Component cc = (Component)comp.CloneShallow();
                 cc.m_id = Object.NewId();
                 cc.m_destroyed = false;
-                cc.m_destroyQueued = false;
                 cc.m_gameObject = n;
                 if (cc is Transform tc)
                 {
@@ -814,7 +708,6 @@ namespace UnityEngine
                     mb.m_enabledCalled = false;
                     mb.m_startCalled = false;
                     mb.m_startQueued = false;
-                    mb.m_destroyCalled = false;
                     mb.m_coroutines = new List<Coroutine>();
                 }
                 n.m_components.Add(cc);
@@ -828,7 +721,7 @@ namespace UnityEngine
 
         static readonly Dictionary<Type, FieldInfo[]> s_cloneFields = new Dictionary<Type, FieldInfo[]>();
 
-        /// <summary>Reference-typed instance fields below the engine's base classes (the ones a clone must remap or copy).</summary>
+        /// <summary>Reference-typed instance fields below the engine's base classes (the ones a clone must remap).</summary>
         static FieldInfo[] CloneFields(Type type)
         {
             if (s_cloneFields.TryGetValue(type, out FieldInfo[] fields)) return fields;
@@ -848,53 +741,12 @@ namespace UnityEngine
             return fields;
         }
 
+        /// <summary>A field that points into the copied tree points to the copy's counterpart.</summary>
         static void RemapFields(Component clone, Dictionary<Object, Object> map)
         {
             foreach (FieldInfo f in CloneFields(clone.GetType()))
             {
-                object value = f.GetValue(clone);
-                if (value == null) continue;
-                object mapped = RemapValue(value, map);
-                if (!ReferenceEquals(mapped, value)) f.SetValue(clone, mapped);
-            }
-        }
-
-        static object RemapValue(object value, Dictionary<Object, Object> map)
-        {
-            switch (value)
-            {
-                case null:
-                    return null;
-                case Object o:
-                    return map.TryGetValue(o, out Object counterpart) ? counterpart : o;
-                case Array array:
-                {
-                    Type elem = array.GetType().GetElementType();
-                    if (array.Rank != 1 || elem.IsValueType || elem == typeof(string)) return array.Clone();
-                    Array copy = Array.CreateInstance(elem, array.Length);
-                    for (int i = 0; i < array.Length; i++) copy.SetValue(RemapValue(array.GetValue(i), map), i);
-                    return copy;
-                }
-                case IList list when value.GetType().IsGenericType && value.GetType().GetGenericTypeDefinition() == typeof(List<>):
-                {
-                    IList copy = (IList)Activator.CreateInstance(value.GetType(), list.Count);
-                    foreach (object item in list) copy.Add(RemapValue(item, map));
-                    return copy;
-                }
-                default:
-                {
-                    Type t = value.GetType();
-                    if (t.IsGenericType)
-                    {
-                        Type def = t.GetGenericTypeDefinition();
-                        if (def == typeof(Dictionary<,>) || def == typeof(HashSet<>))
-                        {
-                            object comparer = t.GetProperty("Comparer").GetValue(value);
-                            return Activator.CreateInstance(t, value, comparer);
-                        }
-                    }
-                    return value;
-                }
+                if (f.GetValue(clone) is Object o && map.TryGetValue(o, out Object counterpart)) f.SetValue(clone, counterpart);
             }
         }
 
@@ -919,15 +771,14 @@ namespace UnityEngine
             return c;
         }
 
-        /// <summary>Runs the coroutine until its next yield (nested enumerators run at once, like the engine).</summary>
+        /// <summary>Runs the coroutine until its next yield.</summary>
         static void Advance(Coroutine c)
         {
             while (true)
             {
-                if (c.m_finished || c.m_stack.Count == 0) return;
-                IEnumerator top = c.m_stack[c.m_stack.Count - 1];
+                if (c.m_finished) return;
                 bool more;
-                try { more = top.MoveNext(); }
+                try { more = c.m_root.MoveNext(); }
                 catch (Exception e)
                 {
                     ReportException(e, c.m_owner, "coroutine " + (c.m_methodName ?? c.m_root.GetType().Name));
@@ -937,23 +788,14 @@ namespace UnityEngine
                 if (c.m_finished) return;
                 if (!more)
                 {
-                    c.m_stack.RemoveAt(c.m_stack.Count - 1);
-                    if (c.m_stack.Count == 0)
-                    {
-                        FinishCoroutine(c, true);
-                        return;
-                    }
-                    continue;
+                    FinishCoroutine(c);
+                    return;
                 }
-                object y = top.Current;
+                object y = c.m_root.Current;
                 c.m_yieldFrame = Time.frameCount;
-                c.m_waitFor = null;
                 c.m_custom = null;
                 switch (y)
                 {
-                    case null:
-                        c.m_wait = Coroutine.Wait.NextFrame;
-                        return;
                     case WaitForSeconds w:
                         c.m_wait = Coroutine.Wait.Seconds;
                         c.m_until = Time.s_time + w.m_Seconds;
@@ -962,35 +804,12 @@ namespace UnityEngine
                         c.m_wait = Coroutine.Wait.EndOfFrame;
                         c.m_eofFrame = s_inStep && !s_inEndOfFrame ? Time.frameCount : Time.frameCount + 1;
                         return;
-                    case Coroutine inner:
-                        if (ReferenceEquals(inner, c))
-                        {
-                            c.m_wait = Coroutine.Wait.NextFrame;
-                            return;
-                        }
-                        c.m_wait = Coroutine.Wait.Coroutine;
-                        c.m_waitFor = inner;
-                        if (!inner.m_finished) (inner.m_waiters ??= new List<Coroutine>()).Add(c);
-                        return;
                     case CustomYieldInstruction custom:
-                    {
-                        bool wait;
-                        try { wait = custom.keepWaiting; }
-                        catch (Exception e)
-                        {
-                            ReportException(e, c.m_owner, "yield instruction");
-                            FinishCoroutine(c);
-                            return;
-                        }
-                        if (!wait) continue;
+                        if (!custom.keepWaiting) continue;
                         c.m_wait = Coroutine.Wait.Custom;
                         c.m_custom = custom;
                         return;
-                    }
-                    case IEnumerator nested:
-                        c.m_stack.Add(nested);
-                        continue;
-                    default:
+                    default:   // null
                         c.m_wait = Coroutine.Wait.NextFrame;
                         return;
                 }
@@ -1005,16 +824,8 @@ namespace UnityEngine
                     return Time.frameCount > c.m_yieldFrame;
                 case Coroutine.Wait.Seconds:
                     return Time.frameCount > c.m_yieldFrame && Time.s_time >= c.m_until;
-                case Coroutine.Wait.Coroutine:
-                    return c.m_waitFor.m_finished;
                 case Coroutine.Wait.Custom:
-                    try { return !c.m_custom.keepWaiting; }
-                    catch (Exception e)
-                    {
-                        ReportException(e, c.m_owner, "yield instruction");
-                        FinishCoroutine(c);
-                        return false;
-                    }
+                    return !c.m_custom.keepWaiting;
                 default:
                     return false;
             }
@@ -1036,21 +847,11 @@ namespace UnityEngine
             s_coroutines.RemoveAll(c => c.m_finished);
         }
 
-        static void FinishCoroutine(Coroutine c) => FinishCoroutine(c, false);
-
-        /// <summary>Ends a coroutine. When it ran to its end, the coroutines yielding it resume at once (same frame), as in the engine.</summary>
-        static void FinishCoroutine(Coroutine c, bool completed)
+        static void FinishCoroutine(Coroutine c)
         {
             if (c.m_finished) return;
             c.m_finished = true;
-            c.m_stack.Clear();
             c.m_owner.m_coroutines.Remove(c);
-            if (c.m_waiters == null) return;
-            List<Coroutine> waiters = c.m_waiters;
-            c.m_waiters = null;
-            if (!completed) return;
-            foreach (Coroutine w in waiters)
-                if (!w.m_finished && w.m_wait == Coroutine.Wait.Coroutine && ReferenceEquals(w.m_waitFor, c)) Advance(w);
         }
 
         internal static void StopCoroutine(MonoBehaviour owner, IEnumerator routine)
@@ -1212,7 +1013,7 @@ namespace UnityEngine
         static readonly HashSet<Type> s_fillTypes = new HashSet<Type>
         {
             typeof(Text), typeof(Image), typeof(Button), typeof(GameObject), typeof(RectTransform), typeof(Transform),
-            typeof(Sprite), typeof(SpriteRenderer), typeof(Animator), typeof(AudioSource), typeof(AudioClip), typeof(Camera),
+            typeof(Sprite), typeof(SpriteRenderer), typeof(AudioSource), typeof(AudioClip), typeof(Camera),
         };
 
         /// <summary>

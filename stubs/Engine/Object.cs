@@ -21,7 +21,6 @@ namespace UnityEngine
         static int s_nextId;
         internal int m_id;
         internal bool m_destroyed;
-        internal bool m_destroyQueued;
         string m_name = "";
 
         public Object() { m_id = ++s_nextId; }
@@ -31,10 +30,9 @@ namespace UnityEngine
         public string name
         {
             get => GetName();
-            set => SetName(value);
+            set => m_name = value ?? "";
         }
         internal virtual string GetName() => m_name;
-        internal virtual void SetName(string value) { m_name = value ?? ""; }
 
         public int GetInstanceID() => m_id;
 
@@ -50,7 +48,6 @@ namespace UnityEngine
             return ReferenceEquals(x, y);
         }
         public static bool operator !=(Object x, Object y) => !(x == y);
-        public static implicit operator bool(Object exists) => !IsNull(exists);
 
         public override bool Equals(object other)
         {
@@ -62,12 +59,12 @@ namespace UnityEngine
         public override string ToString() => m_destroyed ? "null" : name + " (" + GetType().FullName + ")";
 
         // ---- destruction (deferred to the end of the frame) ----
-        public static void Destroy(Object obj) => Engine.QueueDestroy(obj);
+        public static void Destroy(GameObject obj) => Engine.QueueDestroy(obj);
 
         // ---- cloning ----
-        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Engine.Instantiate(original, parent, true, null, null);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Engine.Instantiate(original, null, false, position, rotation);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)Engine.Instantiate(original, parent, true, position, rotation);
+        public static GameObject Instantiate(GameObject original, Transform parent) => Engine.Instantiate(original, parent, true, null, null);
+        public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation) => Engine.Instantiate(original, null, false, position, rotation);
+        public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation, Transform parent) => Engine.Instantiate(original, parent, true, position, rotation);
     }
 
     public sealed class GameObject : Object
@@ -75,12 +72,13 @@ namespace UnityEngine
         internal readonly List<Component> m_components = new List<Component>();
         internal Transform m_transform;
         internal bool m_activeSelf = true;
+        internal bool m_destroyQueued;
         string m_tag = "Untagged";
 
         public GameObject(string name)
         {
             this.name = name;
-            m_transform = Engine.CreateRawComponent<Transform>(this);
+            m_transform = Engine.CreateTransform(this);
             Engine.RegisterObject(this);
         }
 
@@ -147,33 +145,34 @@ namespace UnityEngine
             return null;
         }
 
-        public T GetComponentInChildren<T>(bool includeInactive)
+        /// <summary>The first T on this active object or its active descendants.</summary>
+        public T GetComponentInChildren<T>()
         {
-            if (includeInactive || activeInHierarchy)
+            if (activeInHierarchy)
             {
                 T own = GetComponent<T>();
                 if (own != null) return own;
             }
             foreach (Transform child in m_transform.m_children.ToArray())
             {
-                T found = child.m_gameObject.GetComponentInChildren<T>(includeInactive);
+                T found = child.m_gameObject.GetComponentInChildren<T>();
                 if (found != null) return found;
             }
             return default;
         }
-        public T[] GetComponentsInChildren<T>(bool includeInactive)
+        public T[] GetComponentsInChildren<T>()
         {
             List<T> list = new List<T>();
-            CollectInChildren(list, includeInactive);
+            CollectInChildren(list);
             return list.ToArray();
         }
-        void CollectInChildren<T>(List<T> list, bool includeInactive)
+        void CollectInChildren<T>(List<T> list)
         {
-            if (includeInactive || activeInHierarchy)
+            if (activeInHierarchy)
                 foreach (Component c in m_components)
                     if (c is T t) list.Add(t);
             foreach (Transform child in m_transform.m_children)
-                child.m_gameObject.CollectInChildren(list, includeInactive);
+                child.m_gameObject.CollectInChildren(list);
         }
 
         // ---- finding ----
@@ -190,21 +189,12 @@ namespace UnityEngine
         public Transform transform => m_gameObject?.m_transform;
 
         internal override string GetName() => m_gameObject is null ? base.GetName() : m_gameObject.name;
-        internal override void SetName(string value)
-        {
-            if (m_gameObject is null) base.SetName(value);
-            else m_gameObject.name = value;
-        }
 
-        public string tag
-        {
-            get => m_gameObject.tag;
-            set => m_gameObject.tag = value;
-        }
+        public string tag => m_gameObject.tag;
 
         public T GetComponent<T>() => m_gameObject.GetComponent<T>();
-        public T GetComponentInChildren<T>() => m_gameObject.GetComponentInChildren<T>(false);
-        public T[] GetComponentsInChildren<T>() => m_gameObject.GetComponentsInChildren<T>(false);
+        public T GetComponentInChildren<T>() => m_gameObject.GetComponentInChildren<T>();
+        public T[] GetComponentsInChildren<T>() => m_gameObject.GetComponentsInChildren<T>();
     }
 
     public class Behaviour : Component
@@ -228,7 +218,7 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// A script. Its messages (Awake, OnEnable, Start, Update, OnDisable, OnDestroy, OnTriggerEnter,
+    /// A script. Its messages (Awake, OnEnable, Start, Update, OnDisable, OnTriggerEnter,
     /// OnApplicationFocus) are found by name, private ones too, and called by the Engine.
     /// </summary>
     public class MonoBehaviour : Behaviour
@@ -237,7 +227,6 @@ namespace UnityEngine
         internal bool m_enabledCalled;   // OnEnable ran and OnDisable has not since
         internal bool m_startCalled;
         internal bool m_startQueued;
-        internal bool m_destroyCalled;
         internal List<Coroutine> m_coroutines = new List<Coroutine>();
         internal Engine.MessageSet m_messages;
 
@@ -313,11 +302,7 @@ namespace UnityEngine
             }
         }
 
-        public Vector3 eulerAngles
-        {
-            get => rotation.eulerAngles;
-            set => rotation = Quaternion.Euler(value);
-        }
+        public Vector3 eulerAngles => rotation.eulerAngles;
 
         public Vector3 localScale
         {

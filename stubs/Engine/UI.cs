@@ -42,7 +42,7 @@ namespace UnityEngine.UI
             set => m_Color = value;
         }
 
-        public RectTransform rectTransform => transform as RectTransform ?? (RectTransform)gameObject.AddComponent(typeof(RectTransform));
+        public RectTransform rectTransform => (RectTransform)transform;
 
         /// <summary>The object's CanvasRenderer (added when absent).</summary>
         public CanvasRenderer canvasRenderer
@@ -112,11 +112,7 @@ namespace UnityEngine.UI
             set => m_TargetGraphic = value;
         }
 
-        public Image image
-        {
-            get => targetGraphic as Image;
-            set => m_TargetGraphic = value;
-        }
+        public Image image => targetGraphic as Image;
     }
 
     public class Button : Selectable
