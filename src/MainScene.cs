@@ -79,7 +79,6 @@ public static class MainScene
 		Purchaser purchaser = gmGo.AddComponent<Purchaser>();
 		ShareManager share = gmGo.AddComponent<ShareManager>();
 		RateManager rate = gmGo.AddComponent<RateManager>();
-		CheckNetConn net = gmGo.AddComponent<CheckNetConn>();
 		gmGo.AddComponent<GetIpAddress>();
 		GoogleMobileAdsDemoScript ads = gmGo.AddComponent<GoogleMobileAdsDemoScript>();
 		Subscription subscription = gmGo.AddComponent<Subscription>();
@@ -281,8 +280,9 @@ public static class MainScene
 		match.oppPlusScoreText = PlusScore("oppPlusScoreText", multiGo, match.oppWrittenScoreText);
 
 		// Multiplayer pre-game: bet, connection and coin popups, matchmaking, match details.
+		// The connection check runs each time the multiplayer screen opens.
 		MultiPregame mp = mpGo.AddComponent<MultiPregame>();
-		mp.checkNetConn = net;
+		mp.checkNetConn = mpGo.AddComponent<CheckNetConn>();
 		mp.multiGameManager = match;
 		mp.matchRequestDetails = new MatchRequestDetails();
 		mp.oppSecsScore = new int[60];

@@ -44,9 +44,9 @@ public class MultiGameOver : MonoBehaviour
     {
         SetupIPhoneX();
 
-        // A 0-0 result is treated as no match played: the screen keeps whatever it showed last, no
-        // coins or wins change, and nothing is posted to the server.
-        if (multiGameManager.oppScore == 0 && multiGameManager.playerScore == 0)
+        // An enable with no match request behind it (no match played): the screen keeps whatever it
+        // showed last, no coins or wins change, and nothing is posted to the server.
+        if (string.IsNullOrEmpty(multiPregame.matchRequestDetails.gameid))
         {
             return;
         }

@@ -19,9 +19,14 @@ public abstract class GameTest : IDisposable
         Launch();
     }
 
-    // A start of the game on the same data folder, as a player opening the app again.
-    protected void Launch()
+    const string Hosts = "games.example,www.gameserver.example,www.apple.com";
+
+    // A start of the game on the same data folder, as a player opening the app again. The
+    // scripts' fixed hosts reach this machine: the given port (the server stand-in), or a closed
+    // one (no connection).
+    protected void Launch(int port = 0)
     {
+        Environment.SetEnvironmentVariable("GAME_HOST_MAP", string.Join(",", Hosts.Split(',').Select(h => h + "=http://127.0.0.1:" + (port == 0 ? ClosedPort() : port))));
         // The store connection (static in Purchaser) and the Play Games scores outlive a scene, as
         // they would in the engine; each test starts without those of earlier tests.
         foreach (FieldInfo f in typeof(Purchaser).GetFields(BindingFlags.Static | BindingFlags.NonPublic).Where(f => !f.IsLiteral))
@@ -30,6 +35,12 @@ public abstract class GameTest : IDisposable
         Engine.Reset(dataFolder);
         MainScene.Load();
         Play("wait 0.2");
+    }
+
+    protected static int ClosedPort()
+    {
+        using RunningGameServer gone = GameServerHost.Start(0, null);
+        return gone.Port;
     }
 
     protected static void Play(params string[] lines)

@@ -8,23 +8,13 @@ using Xunit;
 // Issue 7: multiplayer against the server stand-in (job 20) and the network utilities (job 22).
 public class MultiplayerTests : GameTest
 {
-    const string Hosts = "games.example,www.gameserver.example,www.apple.com";
-
     // A start of the game whose fixed addresses reach the given port (the server stand-in, or a
     // closed port for "no connection").
     void LaunchAgainst(int port, int coins)
     {
         PlayerPrefs.SetInt("SPECIALPOINTS", coins);
         PlayerPrefs.Save();
-        string before = Environment.GetEnvironmentVariable("GAME_HOST_MAP");
-        Environment.SetEnvironmentVariable("GAME_HOST_MAP", string.Join(",", Hosts.Split(',').Select(h => h + "=http://127.0.0.1:" + port)));
-        try { Launch(); } finally { Environment.SetEnvironmentVariable("GAME_HOST_MAP", before); }
-    }
-
-    static int ClosedPort()
-    {
-        using RunningGameServer gone = GameServerHost.Start(0, null);
-        return gone.Port;
+        Launch(port);
     }
 
     // Another player's game, as their result post stores it: every second at secScore.
@@ -93,7 +83,6 @@ public class MultiplayerTests : GameTest
     public void PlayShowsNoConnectionThenTooFewCoinsPopups()
     {
         LaunchAgainst(ClosedPort(), 1000);
-        Assert.False(CheckNetConn.instance.isConnected);
         OpenPregame();
         Play("tap MultiPregame.OnPlayButtonClick");
         Assert.True(Pregame.connPopup.activeSelf);
@@ -230,18 +219,19 @@ public class MultiplayerTests : GameTest
         Assert.Equal("0", Match.playerScoreText.text);
     }
 
-    // The win rule on the game-over screen: a tie wins, one less loses (bet not returned), 0-0
-    // changes nothing and posts nothing.
+    // The win rule on the game-over screen: a tie wins (0-0 too), one less loses (bet not
+    // returned); with no match request behind it, nothing changes and nothing is posted.
     [Fact]
     public void GameOverWinRuleTieLossAndNoScore()
     {
         using RunningGameServer server = GameServerHost.Start(0, null);
         LaunchAgainst(server.Port, 400);
         OpenPregame();
-        Pregame.matchRequestDetails = new MatchRequestDetails { gameid = "9", opponentname = "OTHER", finalscore = 40 };
-        (int player, int opp, string title, int coins, int posts)[] cases = {
-            (40, 40, LocalizationManager.wonString, 600, 1), (39, 40, LocalizationManager.lostString, 600, 2), (0, 0, "", 600, 2) };
+        (string game, int player, int opp, string title, int coins, int posts)[] cases = {
+            ("9", 40, 40, LocalizationManager.wonString, 600, 1), ("9", 39, 40, LocalizationManager.lostString, 600, 2),
+            ("9", 0, 0, LocalizationManager.wonString, 800, 3), (null, 0, 0, "", 800, 3) };
         foreach (var c in cases) {
+            Pregame.matchRequestDetails = new MatchRequestDetails { gameid = c.game, opponentname = "OTHER", finalscore = c.opp };
             Match.playerScore = c.player;
             Match.oppScore = c.opp;
             GUIManager.instance.multiGameOver.titleText.text = "";
@@ -253,26 +243,27 @@ public class MultiplayerTests : GameTest
             GUIManager.instance.ShowPreGameGUI();
         }
         Assert.Equal(("lost", 39), (server.Store.Games[1].Result, server.Store.Games[1].FinalScore));
-        Assert.Equal(1, SaveManager.Instance.state.multiWins);
+        Assert.Equal(2, SaveManager.Instance.state.multiWins);
     }
 
-    // Job 22: the connection flag from the check request; CheckNet has no route to its https page
-    // (the proxy does not tunnel) and says offline; GetHtmlFromUri reads the server's page start;
-    // GetIpAdd asks the address lookup through the proxy.
+    // Job 22: the connection check, each time the multiplayer screen opens, and CheckNet reach the
+    // server stand-in through the host map, and say offline without it; GetIpAdd asks the address
+    // lookup through the proxy.
     [Fact]
     public void NetUtilitiesAgainstServer()
     {
-        using RunningGameServer server = GameServerHost.Start(0, null);
-        LaunchAgainst(server.Port, 0);
-        Assert.True(CheckNetConn.instance.isConnected);
-        Assert.Equal("", CheckNetConn.instance.GetHtmlFromUri("http://127.0.0.1:" + ClosedPort() + "/"));
+        int port = ClosedPort();
+        LaunchAgainst(port, 0);
+        OpenPregame();
+        Assert.False(CheckNetConn.instance.isConnected || CheckNetConn.instance.CheckNet());
+        using RunningGameServer server = GameServerHost.Start(port, null);
+        Play("tap MultiPregame.OnHomeButtonClick");
+        OpenPregame();
+        Assert.True(CheckNetConn.instance.isConnected && CheckNetConn.instance.CheckNet());
+        Assert.Equal(80, CheckNetConn.instance.GetHtmlFromUri("https://www.apple.com").Length);
         IWebProxy before = WebRequest.DefaultWebProxy;
         WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + server.Port);
         try {
-            Assert.False(CheckNetConn.instance.CheckNet());
-            string html = CheckNetConn.instance.GetHtmlFromUri("http://127.0.0.1:" + server.Port + "/");
-            Assert.Equal(80, html.Length);
-            Assert.Contains("schema.org/WebPage", html);
             Assert.Equal("127.0.0.1", GameObject.Find("GameManager").GetComponent<GetIpAddress>().GetIpAdd());
         } finally {
             WebRequest.DefaultWebProxy = before;

@@ -185,9 +185,24 @@ namespace UnityEngine
                     if (eq <= 0) continue;
                     string host = entry.Substring(0, eq).Trim();
                     string target = entry.Substring(eq + 1).Trim().TrimEnd('/');
-                    if (host.Length > 0 && target.Length > 0) s_hostMap[host] = target;
+                    if (host.Length > 0 && target.Length > 0)
+                    {
+                        s_hostMap[host] = target;
+                        // The scripts' own System.Net requests (CheckNetConn) follow the map too.
+                        System.Net.WebRequest.RegisterPrefix("http://" + host + "/", MappedRequests.instance);
+                        System.Net.WebRequest.RegisterPrefix("https://" + host + "/", MappedRequests.instance);
+                    }
                 }
             }
+        }
+
+        /// <summary>Makes a System.Net request for a mapped host go to its base address (a host left out of a later map goes out as it is).</summary>
+        sealed class MappedRequests : System.Net.IWebRequestCreate
+        {
+            internal static readonly MappedRequests instance = new MappedRequests();
+#pragma warning disable SYSLIB0014
+            public System.Net.WebRequest Create(Uri uri) => System.Net.WebRequest.CreateDefault(new Uri(MapUrl(uri.AbsoluteUri, out _)));
+#pragma warning restore SYSLIB0014
         }
 
         /// <summary>The URL a request really goes to: a mapped host's scheme, host and port are replaced by its base address.</summary>
