@@ -20,8 +20,9 @@ public class FollowIcons : MonoBehaviour {
 	public float viewHalfHeight = 10f;
 	public float edgeOffset = 60f;
 
-	// Each spawned item with its icon.
-	readonly List<(GameObject item, GameObject icon)> tracked = new List<(GameObject item, GameObject icon)>();
+	// Each spawned item, and its icon at the same index.
+	List<GameObject> items = new List<GameObject>();
+	List<GameObject> icons = new List<GameObject>();
 
 	void Awake() {
 		instance = this;
@@ -32,32 +33,34 @@ public class FollowIcons : MonoBehaviour {
 			: type == SpawnInPlaneRadius.ObjectTypeSpawn.missile ? missileIcon : bonusIcon;
 		GameObject icon = Instantiate(template, transform);
 		icon.SetActive(false);
-		tracked.Add((item, icon));
+		items.Add(item);
+		icons.Add(icon);
 	}
 
 	public void RemoveElement(SpawnInPlaneRadius.ObjectTypeSpawn type, GameObject item) {
-		int index = tracked.FindIndex(t => t.item == item);
+		int index = items.IndexOf(item);
 		if (index >= 0) {
 			RemoveAt(index);
 		}
 	}
 
 	void RemoveAt(int index) {
-		Destroy(tracked[index].icon);
-		tracked.RemoveAt(index);
+		Destroy(icons[index]);
+		items.RemoveAt(index);
+		icons.RemoveAt(index);
 	}
 
 	void Update() {
 		bool flying = GameManager.instance.gameState == GameManager.GameState.game && Plane.instance != null;
-		for (int i = tracked.Count - 1; i >= 0; i--) {
-			GameObject item = tracked[i].item;
+		for (int i = items.Count - 1; i >= 0; i--) {
+			GameObject item = items[i];
 			// Items cleared without a pick-up (a new round, despawned) lose their icon here.
 			if (item == null || !item.activeInHierarchy) {
 				RemoveAt(i);
 			} else if (flying) {
-				Place(tracked[i].icon, item.transform.position - Plane.instance.transform.position);
+				Place(icons[i], item.transform.position - Plane.instance.transform.position);
 			} else {
-				tracked[i].icon.SetActive(false);
+				icons[i].SetActive(false);
 			}
 		}
 	}

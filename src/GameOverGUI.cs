@@ -138,7 +138,7 @@ public class GameOverGUI : MonoBehaviour
         ssecs2Text.text = LocalizationManager.SecsString;
 
 
-        // Ticks and mission texts are shown only in normal mode. This sets the components' enabled
+        // Ticks and mission texts are shown only in career mode. This sets the components' enabled
         // flag, while Start and hideBGImages toggle their GameObjects, and both must be on for an
         // item to show.
         if (ModeSelector.instance.gameMode != GameMode.career)
@@ -257,7 +257,7 @@ public class GameOverGUI : MonoBehaviour
 
     /// <summary>
     /// Win: shows the completion text, the play button and the unlocks, and advances the level
-    /// once. Loss: shows time-up or game-over, the retry button and, in normal non-free-play mode,
+    /// once. Loss: shows time-up or game-over, the retry button and, in career non-free-play mode,
     /// the mission results.
     /// </summary>
     public void CheckWin()
@@ -1406,7 +1406,7 @@ public class GameOverGUI : MonoBehaviour
 
         MissionManager.instance.ResetAllMissionGoalsCount();    //for showing reset tick correctly on gameover page
 
-        // Shares the normal-mode high score whatever mode was played.
+        // Shares the career-mode high score whatever mode was played.
         ShareManager.instance.share(menu, ScoreHandler.instance.highScore);
     }
 
@@ -1432,7 +1432,7 @@ public class GameOverGUI : MonoBehaviour
             gmads.GameOverI();
         }
 
-        // Every branch opens the pre-game screen. Only normal mode without free play also loads
+        // Every branch opens the pre-game screen. Only career mode without free play also loads
         // the current level into it.
         if (MissionManager.instance.freePlay == "false" && ModeSelector.instance.gameMode == GameMode.career)
         {
@@ -1454,7 +1454,7 @@ public class GameOverGUI : MonoBehaviour
     }
 
     /// <summary>
-    /// Uses the freePlay value already held, without re-reading PlayerPrefs. Normal non-free-play
+    /// Uses the freePlay value already held, without re-reading PlayerPrefs. Career non-free-play
     /// retries also show tips.
     /// </summary>
     public void OnRetryButtonClick()

@@ -28,9 +28,6 @@ public class ShopHandler : MonoBehaviour {
 		instance = this;
 
 		boughtItemsNames = new List<string>(PlayerPrefs.GetString("BoughtItems").Split(new char[] {'|'}, StringSplitOptions.RemoveEmptyEntries));
-		if (!boughtItemsNames.Contains(defaultItem.name)) {
-			boughtItemsNames.Add(defaultItem.name);
-		}
 
 		// Read here, before any Start, because CameraFollow picks its background in Start.
 		shopItemToUse = defaultItem;

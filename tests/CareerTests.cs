@@ -65,8 +65,9 @@ public class CareerTests : GameTest
         Play("tap PreGameGUI.OnHomeButtonClick");
         Assert.True(Active<MainMenuGUI>() != null && Active<PreGameGUI>() == null);
 
-        // Past the last level: free play, no objectives.
+        // Past the last level: free play, no level on the menu, no objectives.
         LaunchAt(51);
+        Assert.True(MainMenuGUI.instance.currentLevel.text == "" && !MainMenuGUI.instance.levelbg.gameObject.activeSelf);
         Play("tap MainMenuGUI.OnPlayButtonClick");
         pre = Active<PreGameGUI>();
         Assert.Equal("true", PlayerPrefs.GetString("freePlay"));

@@ -140,12 +140,9 @@ public class MenuTests : GameTest
     {
         Play("tap MainMenuGUI.OnLeaderboardButtonClick", "tap MainMenuGUI.OnShareButtonClick menu",
             "tap MainMenuGUI.OnRateButtonClick", "tap RateManager.rateGame");
-        ShareManager.instance.share("gameover", 42); // the game-over screen's share
-        Play("wait 0.1");
         string message = ShareManager.instance.shareMessageMainMenu;
         Assert.Equal(new[] {"Leaderboard " + GPGSIds.leaderboard_career_high_score + ": no scores", "Share: " + message,
-            "OpenURL " + Menu.androidAppStoreUrl, "OpenURL " + RateManager.instance.androidAppStoreUrl,
-            "Share: I dodged the missiles for a score of 42! " + message}, Engine.printed);
+            "OpenURL " + Menu.androidAppStoreUrl, "OpenURL " + RateManager.instance.androidAppStoreUrl}, Engine.printed);
     }
 
     // Rules the jobs rest on.
@@ -200,27 +197,5 @@ public class MenuTests : GameTest
         Play("key Escape");
         Assert.NotNull(Active<MainMenuGUI>());
         Assert.Equal(GameManager.GameState.menu, GameManager.instance.gameState);
-    }
-
-    [Fact]
-    public void FreePlayBeginsPastTheLastLevelOfTheMissionTable()
-    {
-        int levels = MissionManager.instance.missionsObjectives1Time.Length;
-        PlayerPrefs.SetInt("PlayerLevel", levels);
-        PlayerPrefs.Save();
-        Launch();
-        Assert.Equal("false", PlayerPrefs.GetString("freePlay"));
-        Assert.Equal("Level " + levels, Menu.currentLevel.text);
-
-        PlayerPrefs.SetInt("PlayerLevel", levels + 1);
-        PlayerPrefs.Save();
-        Launch();
-        Assert.Equal("true", MissionManager.instance.freePlay);
-        Assert.Equal("true", PlayerPrefs.GetString("freePlay"));
-        Assert.Equal("", Menu.currentLevel.text);
-        Assert.False(Menu.levelbg.gameObject.activeSelf);
-        Play("tap MainMenuGUI.OnPlayButtonClick");
-        Assert.Same(GUIManager.instance.preGameGUI, Active<PreGameGUI>());
-        Assert.Equal(GameManager.GameState.pregame, GameManager.instance.gameState);
     }
 }

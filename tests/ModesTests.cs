@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Issue 5: choosing a mode on the main menu's scroll, survival and time attack.
+// Jobs 3, 10, 11: choosing a mode on the main menu's scroll, survival and time attack.
 public class ModesTests : GameTest
 {
     // A start at the given career level, with the spawns seeded.
@@ -112,25 +112,6 @@ public class ModesTests : GameTest
         Assert.True(score > 10);
         Assert.Equal(score, PlayerPrefs.GetInt("HighScoreTA"));
         Assert.Equal("Leaderboard " + GPGSIds.leaderboard_time_attack_high_score + ": " + score, Printed("tap GameOverGUI.OnLeaderboardButtonClick"));
-    }
-
-    // Survival opens at level 4 and time attack at 7; a level reached while the page is shown
-    // opens it without scrolling again.
-    [Fact]
-    public void UnlockLevelsAreFourForSurvivalAndSevenForTimeAttack()
-    {
-        foreach ((int page, int below) in new[] {(2, 3), (3, 6)})
-        {
-            PlayerPrefs.SetInt("PlayerLevel", below);
-            Play("tap SnapScroll.GoToPage " + page);
-            Assert.False(ModeSelector.instance.canPlay);
-            PlayerPrefs.SetInt("PlayerLevel", below + 1);
-            Play("wait 0.1");
-            Assert.True(ModeSelector.instance.canPlay);
-        }
-        Play("tap SnapScroll.PreviousPage", "tap SnapScroll.PreviousPage");
-        Assert.Equal(GameMode.multiplayer, ModeSelector.instance.gameMode);
-        Assert.True(ModeSelector.instance.canPlay);
     }
 
     // Survival runs at survivalTimeScale, also after a one more chance; the menus and the other

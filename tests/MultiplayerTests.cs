@@ -5,7 +5,7 @@ using System.Net;
 using UnityEngine;
 using Xunit;
 
-// Issue 7: multiplayer against the server stand-in (job 20) and the network utilities (job 22).
+// Job 20: multiplayer against the server stand-in, and job 22: the network utilities.
 public class MultiplayerTests : GameTest
 {
     // A start of the game whose fixed addresses reach the given port (the server stand-in, or a

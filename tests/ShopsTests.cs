@@ -36,7 +36,7 @@ public class ShopsTests : GameTest
 
         Play("tap ShopGUI.OnClickPlaneButton");
         Assert.Equal(850, PlayerPrefs.GetInt("SPECIALPOINTS"));
-        Assert.Equal("Glider|Bell X", PlayerPrefs.GetString("BoughtItems"));
+        Assert.Equal("Bell X", PlayerPrefs.GetString("BoughtItems"));
         Assert.Equal("Bell X", PlayerPrefs.GetString("ShopItemToUse"));
         Assert.Equal("SELECT THIS PLANE", Shop.planeButtonText.text);
         Assert.True(CameraFollow.instance.bgLayerBellX.activeSelf);
