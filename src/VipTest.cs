@@ -45,6 +45,10 @@ public class VipTest : MonoBehaviour {
 		PlayerPrefs.SetString("VipBonusDay", today);
 		ScoreHandler.instance.increaseSpecialPoints(vipDailyCoins);
 		MainMenuGUI.instance.dailyBonusVipCoinsText.text = LocalizationManager.vipDailyCoinsBonusString;
-		MainMenuGUI.instance.ShowVipBonusCoins();
+		// The highlight runs on the main menu, so only while it is on screen (a subscription can be
+		// bought from the coin shop too).
+		if (MainMenuGUI.instance.isActiveAndEnabled) {
+			MainMenuGUI.instance.ShowVipBonusCoins();
+		}
 	}
 }
