@@ -26,6 +26,15 @@ public class MultiplayerTests : GameTest
         server.Store.Save(form, IPAddress.Loopback);
     }
 
+    // The server stand-in holding another player's game, and a start of the game against it.
+    RunningGameServer ServerWithGame(int finalScore, int secScore, int coins)
+    {
+        RunningGameServer server = GameServerHost.Start(0, null);
+        PostOtherGame(server, finalScore, secScore);
+        LaunchAgainst(server.Port, coins);
+        return server;
+    }
+
     static MultiPregame Pregame => GUIManager.instance.multiPregame;
     static MultiGameManager Match => GUIManager.instance.multiGameOver.multiGameManager;
 
@@ -36,9 +45,7 @@ public class MultiplayerTests : GameTest
     [Fact]
     public void MatchAgainstPostedGameEndsOnGameOverAndPostsResult()
     {
-        using RunningGameServer server = GameServerHost.Start(0, null);
-        PostOtherGame(server, 0, 20);
-        LaunchAgainst(server.Port, 1000);
+        using RunningGameServer server = ServerWithGame(0, 20, 1000);
         UnityEngine.Random.InitState(7);
 
         OpenPregame();
@@ -138,9 +145,7 @@ public class MultiplayerTests : GameTest
     [Fact]
     public void ExitNeedsTwoTapsAndShowsLostConnectionPopup()
     {
-        using RunningGameServer server = GameServerHost.Start(0, null);
-        PostOtherGame(server, 30, 5);
-        LaunchAgainst(server.Port, 300);
+        using RunningGameServer server = ServerWithGame(30, 5, 300);
         OpenPregame();
         Play("tap MultiPregame.OnPlayButtonClick", "wait 4", "tap InGameGUI.OnClickExitButton");
         InGameGUI hud = Active<InGameGUI>();
@@ -191,9 +196,7 @@ public class MultiplayerTests : GameTest
     [Fact]
     public void MatchScoreFromCoinsMissilesAndDeathsNeverBelowZero()
     {
-        using RunningGameServer server = GameServerHost.Start(0, null);
-        PostOtherGame(server, 30, 5);
-        LaunchAgainst(server.Port, 300);
+        using RunningGameServer server = ServerWithGame(30, 5, 300);
         UnityEngine.Random.InitState(3);
         OpenPregame();
         Play("tap MultiPregame.OnPlayButtonClick", "wait 3.1");
