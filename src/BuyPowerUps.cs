@@ -140,6 +140,12 @@ public class BuyPowerUps : MonoBehaviour
         multiplierShieldText.text = shieldTimer + LocalizationManager.ShopShieldTimeTextString;
         multiplierBoosterText.text = boosterTimer + LocalizationManager.ShopBoostTimeTextString;
 
+        // Dots are filled first, so the fully-upgraded flags they set hold for the checks below.
+        // They read the plane's current timers, not the saved indexes.
+        SetupShieldUpgradeImages(); //Sets the shield upgrade unlock item image
+        SetupBoosterUpgradeImages(); //Sets the booster upgrade unlock item image
+        SetupAmmoUpgradeImages(); //Sets the ammo upgrade unlock item image
+
         ///Sets buy buttons to be interactable dependant on if player has the level required
         if (MissionManager.instance.playerLevel >= flaresUnlocksAtLevel) ///If user is unlocked for flares
         {
@@ -182,8 +188,7 @@ public class BuyPowerUps : MonoBehaviour
             multiplierShieldText.text = speedBoosterTimerIncreUpgradeIconsImage[GetShieldIndex()] + LocalizationManager.ShopShieldTimeTextString; //Sets the shield upgrade text under the item
             coinImageShield.gameObject.SetActive(true); //Activates the gold coin image
             unlockShieldText.text = shieldCost[shieldIndex].ToString(); //Sets the text of cost
-            // This flag is only set by the dot setup, which runs at the end of this method. On the
-            // first call in a session it is still false at this point.
+            // This flag is set by the dot setup, which runs at the start of this method.
             if (shieldCompletelyUpgraded)
             {
                 shield.interactable = false;
@@ -210,7 +215,7 @@ public class BuyPowerUps : MonoBehaviour
             MissionManager.instance.boosterUnlocked = true; //Sets the var in mission manager that booster upgrade is unlocked (Used for missions)
             booster.GetComponentInChildren<Text>().color = new Color(0.42745098f, 0.83137256f, 0.30588236f, 1f); //Sets the text to be a green-ish color
             booster.GetComponentInChildren<Text>().text = LocalizationManager.ShopBoostUpgradeTextString; //Sets the text upgradeable text
-            multiplierBoosterText.text = speedBoosterTimerIncreUpgradeIconsImage[GetBoosterIndex()] + LocalizationManager.ShopShieldTimeTextString; //Sets the booster upgrade text under the item
+            multiplierBoosterText.text = speedBoosterTimerIncreUpgradeIconsImage[GetBoosterIndex()] + LocalizationManager.ShopBoostTimeTextString; //Sets the booster upgrade text under the item
             coinImageBooster.gameObject.SetActive(true); //Activates the gold coin image
             unlockBoosterText.text = boosterCost[boosterIndex].ToString(); //Sets the text of cost
             if (boosterCompletelyUpgraded)
@@ -229,7 +234,7 @@ public class BuyPowerUps : MonoBehaviour
             booster.interactable = false; //Sets the button to be NOT interactable
             booster.GetComponentInChildren<Text>().color = new Color(1f, 1f, 1f, 1f); //Sets the text color to be white
             booster.GetComponentInChildren<Text>().text = LocalizationManager.ShopRightLockedString; //Sets the text to tell the player it's locked
-            multiplierBoosterText.text = speedBoosterTimerIncreUpgradeIconsImage[GetBoosterIndex()] + LocalizationManager.ShopShieldTimeTextString; //Sets the booster upgrade text under the item
+            multiplierBoosterText.text = speedBoosterTimerIncreUpgradeIconsImage[GetBoosterIndex()] + LocalizationManager.ShopBoostTimeTextString; //Sets the booster upgrade text under the item
             coinImageBooster.gameObject.SetActive(false); //Deactivates the gold coin image
             unlockBoosterText.text = LocalizationManager.ShopTopGreyUnlockTextString + boosterUpgradeUnlocksAtLevel[GetBoosterIndex()].ToString(); //Text to tell player what level they need to be for it to unlock
         }
@@ -263,11 +268,6 @@ public class BuyPowerUps : MonoBehaviour
             unlockAmmoText.text = LocalizationManager.ShopTopGreyUnlockTextString + ammoUpgradeUnlocksAtLevel[GetAmmoIndex()].ToString(); //Text to tell player what level they need to be for it to unlock
         }
 
-
-        // Dots are filled last. They read the plane's current timers, not the saved indexes.
-        SetupShieldUpgradeImages(); //Sets the shield upgrade unlock item image
-        SetupBoosterUpgradeImages(); //Sets the booster upgrade unlock item image
-        SetupAmmoUpgradeImages(); //Sets the ammo upgrade unlock item image
     }
 
     /// <summary>
@@ -569,7 +569,7 @@ public class BuyPowerUps : MonoBehaviour
                 {
                     // Example: buying at index 4 moves the index to 5, so this shows table[4] and
                     // uses no out-of-range entry.
-                    multiplierShieldText.text = speedBoosterTimerIncreUpgradeIconsImage[shieldIndex - 1] + LocalizationManager.ShopBoostTimeTextString;
+                    multiplierShieldText.text = speedBoosterTimerIncreUpgradeIconsImage[shieldIndex - 1] + LocalizationManager.ShopShieldTimeTextString;
                     shield.interactable = false;
                     shield.gameObject.SetActive(false);
                     coinImageShield.gameObject.SetActive(false);
@@ -578,7 +578,7 @@ public class BuyPowerUps : MonoBehaviour
                 }
                 else
                 {
-                    multiplierShieldText.text = speedBoosterTimerIncreUpgradeIconsImage[shieldIndex] + LocalizationManager.ShopBoostTimeTextString;
+                    multiplierShieldText.text = speedBoosterTimerIncreUpgradeIconsImage[shieldIndex] + LocalizationManager.ShopShieldTimeTextString;
                     unlockShieldText.text = shieldCost[shieldIndex].ToString();
                 }
 

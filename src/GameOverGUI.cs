@@ -752,7 +752,7 @@ public class GameOverGUI : MonoBehaviour
 
             unlockImage2.GetComponent<Image>().sprite = booster;
 
-            unlockText2.text = LocalizationManager.GameOverUpgradeShieldStage1TextString;
+            unlockText2.text = LocalizationManager.GameOverUpgradeBoostStage1TextString;
 
             // Unlike the shield and flares blocks, this does not activate NewItemsUnlockedBG. The
             // background appears only if another block turned it on.
@@ -766,7 +766,7 @@ public class GameOverGUI : MonoBehaviour
 
             unlockImage2.GetComponent<Image>().sprite = booster;
 
-            unlockText2.text = LocalizationManager.GameOverUpgradeShieldStage2TextString;
+            unlockText2.text = LocalizationManager.GameOverUpgradeBoostStage2TextString;
 
             shopNotifier.SetActive(true);
         }
@@ -778,7 +778,7 @@ public class GameOverGUI : MonoBehaviour
 
             unlockImage2.GetComponent<Image>().sprite = booster;
 
-            unlockText2.text = LocalizationManager.GameOverUpgradeShieldStage3TextString;
+            unlockText2.text = LocalizationManager.GameOverUpgradeBoostStage3TextString;
 
             shopNotifier.SetActive(true);
         }
@@ -790,7 +790,7 @@ public class GameOverGUI : MonoBehaviour
 
             unlockImage2.GetComponent<Image>().sprite = booster;
 
-            unlockText2.text = LocalizationManager.GameOverUpgradeShieldStage4TextString;
+            unlockText2.text = LocalizationManager.GameOverUpgradeBoostStage4TextString;
 
             shopNotifier.SetActive(true);
         }
@@ -802,7 +802,7 @@ public class GameOverGUI : MonoBehaviour
 
             unlockImage2.GetComponent<Image>().sprite = booster;
 
-            unlockText2.text = LocalizationManager.GameOverUpgradeShieldStage5TextString;
+            unlockText2.text = LocalizationManager.GameOverUpgradeBoostStage5TextString;
 
             shopNotifier.SetActive(true);
         }

@@ -20,8 +20,8 @@ public class GetIpAddress : MonoBehaviour {
 		string uri = "http://checkip.dyndns.org";
 
 		System.Net.WebRequest webRequest = System.Net.WebRequest.Create(uri);
-		System.Net.WebResponse resp = webRequest.GetResponse();
-		System.IO.StreamReader sr = new System.IO.StreamReader(resp.GetResponseStream());
+		using System.Net.WebResponse resp = webRequest.GetResponse();
+		using System.IO.StreamReader sr = new System.IO.StreamReader(resp.GetResponseStream());
 
 		string ipResponse =  sr.ReadToEnd().Trim();
 		string [] colonParts = ipResponse.Split(new char[]{':'});

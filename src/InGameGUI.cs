@@ -502,6 +502,7 @@ public class InGameGUI : MonoBehaviour {
 		// Outside leveled career play the level label is blanked and its background hidden.
 		if(MissionManager.instance.freePlay == "false" && ModeSelector.instance.gameMode == GameMode.career){
 			currentLevel.text = LocalizationManager.MainMenuLevelTextString + cLevel.ToString();
+			levelbg.gameObject.SetActive(true);
 		} else {
 			currentLevel.text = string.Empty;
 			levelbg.gameObject.SetActive(false);

@@ -984,7 +984,7 @@ public class LocalizationManager : MonoBehaviour
             ShopPowerUpHeaderText.text = "威力";
             // Prefix shown before the level number, like the other branches' unlock text. Keep its
             // trailing space.
-            ShopTopGreyUnlockTextString = "在第  级解锁 ";
+            ShopTopGreyUnlockTextString = "解锁等级 ";
             ShopFlaresText.text = "信号弹";
             ShopShieldText.text = "防护罩";
             ShopBoostText.text = "增压";

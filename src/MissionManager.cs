@@ -64,13 +64,14 @@ public class MissionManager : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if(Input.GetKeyDown(KeyCode.D))
+        // The D and I keys are the developers' own, and work in a development build only.
+        if(Debug.isDebugBuild && Input.GetKeyDown(KeyCode.D))
         {
             // This clears storage only. The fields in memory keep their current values until they
             // are read again.
             PlayerPrefs.DeleteAll();
         }
-        if(Input.GetKeyDown(KeyCode.I))
+        if(Debug.isDebugBuild && Input.GetKeyDown(KeyCode.I))
         {
             // This changes only the stored level. The playerLevel field keeps its old value until
             // GetPlayerLevel or a check method reads the stored level again.

@@ -396,17 +396,20 @@ public class MultiPregame : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// An empty URL leaves the opponent picture unchanged.
+	/// An empty URL or a failed download leaves the opponent picture unchanged.
 	/// </summary>
 	IEnumerator SetOppImage () {
 		if (matchRequestDetails.opponentprofilepic != "") {
 			WWW imageRequest = new WWW (matchRequestDetails.opponentprofilepic);
 			yield return imageRequest;
-			oppPic.sprite = Sprite.Create ((Texture2D)imageRequest.texture, new Rect (0, 0, imageRequest.texture.width, imageRequest.texture.height), new Vector2 (0.5f, 0.5f));
+			if (imageRequest.error == null)
+				oppPic.sprite = Sprite.Create ((Texture2D)imageRequest.texture, new Rect (0, 0, imageRequest.texture.width, imageRequest.texture.height), new Vector2 (0.5f, 0.5f));
 		}
 	}
 
 	IEnumerator DisableMatchGo () {
+		// A reply came, so the request's give-up timer ends here and can't close a retry's panel.
+		StopCoroutine(cancleRequestCo);
 		yield return new WaitForSeconds (2f);
 		matchMakingGo.SetActive(false);
 	}

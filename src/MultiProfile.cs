@@ -36,14 +36,15 @@ public class MultiProfile : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The Play Games image URL is downloaded and turned into a sprite; without a URL the sprite
-	/// stays as it was.
+	/// The Play Games image URL is downloaded and turned into a sprite; without a URL or when the
+	/// download fails the sprite stays as it was.
 	/// </summary>
 	IEnumerator SetImage () {
 		if (GooglePlayGames.PlayGamesPlatform.Instance.GetUserImageUrl() != null && GooglePlayGames.PlayGamesPlatform.Instance.GetUserImageUrl() != "") {
 			WWW imageRequest = new WWW (GooglePlayGames.PlayGamesPlatform.Instance.GetUserImageUrl());
 			yield return imageRequest;
-			playerPicSprite = Sprite.Create ((Texture2D)imageRequest.texture, new Rect (0,0,imageRequest.texture.width, imageRequest.texture.height), new Vector2(0.5f,0.5f));
+			if (imageRequest.error == null)
+				playerPicSprite = Sprite.Create ((Texture2D)imageRequest.texture, new Rect (0,0,imageRequest.texture.width, imageRequest.texture.height), new Vector2(0.5f,0.5f));
 		}
 		yield return null;
 	}

@@ -33,7 +33,7 @@ public class ObjectiveCompleteText : MonoBehaviour {
 		text.enabled = false;
 		
 		text.text = " ";
-		StopCoroutine(FadeOut());
+		StopAllCoroutines();
 	}
 	
 	// A fade stops with the HUD, so the notice ends with it too.
@@ -47,8 +47,7 @@ public class ObjectiveCompleteText : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Each call resets the colour and starts its own fade. Overlapping calls fade the same text
-	/// together.
+	/// Each call resets the colour and starts its own fade, in place of one still running.
 	/// </summary>
 	public void Show(string value){
 		text.enabled = true;
@@ -57,6 +56,7 @@ public class ObjectiveCompleteText : MonoBehaviour {
 		text.text = " " + value;
 		
 		text.color = originalColor;
+		StopAllCoroutines();
 		StartCoroutine(FadeOut());
 	}
 	

@@ -118,6 +118,7 @@ public class OneMoreChanceGUI : MonoBehaviour
 		if(MissionManager.instance.freePlay== "false")
 		{
 			currentLevel.text = LocalizationManager.MainMenuLevelTextString+ cLevel.ToString();
+			levelbg.gameObject.SetActive(true);
 		}
 		else
 		{

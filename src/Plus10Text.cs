@@ -65,6 +65,8 @@ public class Plus10Text : MonoBehaviour {
 			scoreText.color = originalColor;
 		}
 
+		// A fade still running from an earlier bonus would hide this one early.
+		StopAllCoroutines();
 		StartCoroutine(FadeOut());
 	}
 	

@@ -24,6 +24,8 @@ public class PlusScoreText : MonoBehaviour {
 
     void Start()
     {
+        // A popup that Show started before this first frame keeps both texts.
+        if (text.enabled) return;
         text.enabled = false;
 		writtenScoretext.enabled = true;
     }
@@ -63,6 +65,8 @@ public class PlusScoreText : MonoBehaviour {
 			writtenScoretext.text = LocalizationManager.ScoreString;
         }
 
+        // A fade still running from an earlier popup would hide this one early.
+        StopAllCoroutines();
         StartCoroutine(FadeOut());
     }
 

@@ -270,8 +270,8 @@ public class TrialPlane : MonoBehaviour {
 
 		if (SaveManager.Instance.state.isServerVIPSub == false) {
 			// The trial plane is hidden once the day's plane was tried, when the countdown has run
-			// out, or when it reads a day or more.
-			if ((SaveManager.Instance.state.isTrial == false && SaveManager.Instance.state.planeTried == true) || (SaveManager.Instance.state.isTrial == false && secsLeft <= 0.0f) || (SaveManager.Instance.state.isTrial == false && secsLeft >= trialTimeForNewPlanes)) {
+			// out, or when it reads more than a day.
+			if ((SaveManager.Instance.state.isTrial == false && SaveManager.Instance.state.planeTried == true) || (SaveManager.Instance.state.isTrial == false && sLeft <= 0.0f) || (SaveManager.Instance.state.isTrial == false && sLeft > trialTimeForNewPlanes)) {
 				trialPlaneGo.SetActive (false);
 				trialPanel.SetActive (false);
 			} else {

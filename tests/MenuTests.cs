@@ -40,6 +40,11 @@ public class MenuTests : GameTest
         Assert.Equal(0f, AudioListener.volume);
         Assert.Same(Menu.soundDisabledImage, Menu.audioBtn.image.sprite);
         Assert.Equal(JsonUtility.FromJson<SaveState>(save).gameStartTime, SaveManager.Instance.state.gameStartTime);
+
+        // The developers' D (wipe) and I (level 50) keys do nothing in the player's build.
+        Play("key D", "key I");
+        Assert.Equal(3, PlayerPrefs.GetInt("PlayerLevel"));
+        Assert.Equal("true", PlayerPrefs.GetString("AdsDisabled"));
     }
 
     [Fact]

@@ -125,7 +125,12 @@ public class MultiplayerTests : GameTest
         Play("wait 2.1");
         Assert.False(Pregame.matchMakingGo.activeSelf);
 
+        // A retry near the end of the first request's 30 s: a match, and its panel stays up.
         PostOtherGame(server, 10, 10);
+        Play("wait 26", "tap MultiPregame.OnPlayButtonClick", "wait 2");
+        Assert.True(Pregame.matchMakingGo.activeSelf && Pregame.onMatchGo.activeSelf);
+        Play("tap MultiPregame.OnClickCancleRequest");
+
         SaveManager.Instance.state.multiPlayerId = "";
         Play("tap MultiPregame.OnPlayButtonClick");
         Assert.Equal(LocalizationManager.errorTryAgainString, Pregame.checkPlayerText.text);
