@@ -408,27 +408,27 @@ public class BuyPowerUps : MonoBehaviour
     {
         return shieldIndex = PlayerPrefs.GetInt("shieldIndex");
     }
-    private void SetShieldIndex(int smul)
+    private void SetShieldIndex(int index)
     {
-        PlayerPrefs.SetInt("shieldIndex", smul);
+        PlayerPrefs.SetInt("shieldIndex", index);
         shieldIndex = GetShieldIndex();
     }
     public int GetBoosterIndex()
     {
         return boosterIndex = PlayerPrefs.GetInt("boosterIndex");
     }
-    private void SetBoosterIndex(int bmul)
+    private void SetBoosterIndex(int index)
     {
-        PlayerPrefs.SetInt("boosterIndex", bmul);
+        PlayerPrefs.SetInt("boosterIndex", index);
         boosterIndex = GetBoosterIndex();
     }
     public int GetAmmoIndex()
     {
         return ammoIndex = PlayerPrefs.GetInt("ammoIndex");
     }
-    private void SetAmmoIndex(int amul)
+    private void SetAmmoIndex(int index)
     {
-        PlayerPrefs.SetInt("ammoIndex", amul);
+        PlayerPrefs.SetInt("ammoIndex", index);
         ammoIndex = GetAmmoIndex();
     }
 

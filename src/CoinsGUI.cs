@@ -43,24 +43,24 @@ public class CoinsGUI : MonoBehaviour
         {
             // anchoredPosition returns a struct copy, so each edited vector must be assigned back
             // to take effect.
-            Vector2 vector = specialPointsText.rectTransform.anchoredPosition;
-            vector.y = -53f;
-            specialPointsText.rectTransform.anchoredPosition = vector;
-            Vector2 vector2 = coinImage.rectTransform.anchoredPosition;
-            vector2.y = -40f;
-            coinImage.rectTransform.anchoredPosition = vector2;
+            Vector2 specialPointsPos = specialPointsText.rectTransform.anchoredPosition;
+            specialPointsPos.y = -53f;
+            specialPointsText.rectTransform.anchoredPosition = specialPointsPos;
+            Vector2 coinImagePos = coinImage.rectTransform.anchoredPosition;
+            coinImagePos.y = -40f;
+            coinImage.rectTransform.anchoredPosition = coinImagePos;
 
-            Vector2 vector3 = backButton.gameObject.GetComponent<RectTransform>().anchoredPosition;
-            vector3.y = -38.5f;
-            backButton.gameObject.GetComponent<RectTransform>().anchoredPosition = vector3;
+            Vector2 backButtonPos = backButton.gameObject.GetComponent<RectTransform>().anchoredPosition;
+            backButtonPos.y = -38.5f;
+            backButton.gameObject.GetComponent<RectTransform>().anchoredPosition = backButtonPos;
 
-            Vector2 vector4 = panelbackButton.gameObject.GetComponent<RectTransform>().anchoredPosition;
-            vector4.y = -38.5f;
-            panelbackButton.gameObject.GetComponent<RectTransform>().anchoredPosition = vector4;
+            Vector2 panelBackButtonPos = panelbackButton.gameObject.GetComponent<RectTransform>().anchoredPosition;
+            panelBackButtonPos.y = -38.5f;
+            panelbackButton.gameObject.GetComponent<RectTransform>().anchoredPosition = panelBackButtonPos;
 
-            Vector2 vector5 = versionText.rectTransform.anchoredPosition;
-            vector5.y = 10f;
-            versionText.rectTransform.anchoredPosition = vector5;
+            Vector2 versionTextPos = versionText.rectTransform.anchoredPosition;
+            versionTextPos.y = 10f;
+            versionText.rectTransform.anchoredPosition = versionTextPos;
         }
     }
 
@@ -68,7 +68,7 @@ public class CoinsGUI : MonoBehaviour
     void Update()
     {
         // Refreshed every frame so the balance follows purchases without needing a change event.
-        specialPointsText.text = (ScoreHandler.instance.specialPoints).ToString();;
+        specialPointsText.text = ScoreHandler.instance.specialPoints.ToString();
     }
 
     public void onHomeButtonClick()
@@ -110,7 +110,7 @@ public class CoinsGUI : MonoBehaviour
 
     public void Deactivate()
     {
-        (this).gameObject.SetActive(false);
+        this.gameObject.SetActive(false);
     }
 
     public void DisplayTitleNoAds(){
@@ -132,12 +132,12 @@ public class CoinsGUI : MonoBehaviour
         shopItemTitle[3].text = coins3;
         shopItemTitle[4].text = coins4;
     }
-    public void SetShopCoinsCostData(string coins0 , string coins1, string coins2, string coins3, string coins4)
+    public void SetShopCoinsCostData(string price0 , string price1, string price2, string price3, string price4)
     {
-        shopItemPrice[0].text = coins0;
-        shopItemPrice[1].text = coins1;
-        shopItemPrice[2].text = coins2;
-        shopItemPrice[3].text = coins3;
-        shopItemPrice[4].text = coins4;
+        shopItemPrice[0].text = price0;
+        shopItemPrice[1].text = price1;
+        shopItemPrice[2].text = price2;
+        shopItemPrice[3].text = price3;
+        shopItemPrice[4].text = price4;
     }
 }

@@ -13,7 +13,7 @@ public class ExplosionSpawner : MonoBehaviour
     public void SpawnExplosion(Vector3 position)
     {
         // The spawned effect uses the prefab's own rotation, not the spawner's.
-        var activeEffect = Instantiate(explosionEffect, position, explosionEffect.transform.rotation);
+        Instantiate(explosionEffect, position, explosionEffect.transform.rotation);
     }
 
 }

@@ -13,14 +13,14 @@ public class FadeEffectText : MonoBehaviour
         text = GetComponent<Text>();
         // Starts fully transparent so the first cross-fade goes from invisible to visible.
         text.GetComponent<CanvasRenderer>().SetAlpha(0.0f);
-        StartCoroutine(FadeINFadeOut(FadeTimer));
+        StartCoroutine(FadeInFadeOut(FadeTimer));
 	}
 	
     /// <summary>
     /// Fades in over FadeTime, holds for five more seconds, then fades out. With FadeTime 2, the
     /// fade-out starts at 7 s and ends at 9 s.
     /// </summary>
-    IEnumerator FadeINFadeOut(float FadeTime)
+    IEnumerator FadeInFadeOut(float FadeTime)
     {
         text.CrossFadeAlpha(1.0f, FadeTime, true);
 

@@ -105,7 +105,7 @@ public class GameManager : MonoBehaviour {
                 planeDeaths = 0;
                 // Only whole seconds are added, so 42.7 adds 42.
                 ScoreHandler.instance.increaseScore((int)Timer.instance.timer);
-                if((int)ModeSelector.instance.gameMode == 0)
+                if(ModeSelector.instance.gameMode == GameMode.career)
                 {
                     Leaderboard.instance.reportScore(ScoreHandler.instance.score);
                 }
@@ -159,7 +159,7 @@ public class GameManager : MonoBehaviour {
 		planeDeaths = 0;
 		ScoreHandler.instance.increaseScore((int)Timer.instance.timer);
 
-		if((int)ModeSelector.instance.gameMode == 0) {
+		if(ModeSelector.instance.gameMode == GameMode.career) {
 			Leaderboard.instance.reportScore(ScoreHandler.instance.score);
 		} else if(ModeSelector.instance.gameMode == GameMode.survival) {
 			Leaderboard.instance.reportScore(ScoreHandler.instance.bestTime);
@@ -213,7 +213,7 @@ public class GameManager : MonoBehaviour {
     public void StartPreMissions()
     {
         GUIManager.instance.ShowPreGameGUI();
-        if((int)ModeSelector.instance.gameMode == 0)
+        if(ModeSelector.instance.gameMode == GameMode.career)
             GUIManager.instance.preGameGUI.GetPlayerLevel();
         else 
             GUIManager.instance.preGameGUIO.GetPlayerLevel();
@@ -222,7 +222,7 @@ public class GameManager : MonoBehaviour {
 
 	public void ResetGame(bool resetScore = true, bool resetOneMoreChance = true) {
         // A plane is spawned only when none exists, so continuing keeps the current one.
-        if((Plane.instance == null))
+        if(Plane.instance == null)
         {
             PlayerManager.instance.SpawnNewPlane();
         }

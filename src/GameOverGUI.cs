@@ -333,9 +333,9 @@ public class GameOverGUI : MonoBehaviour
     public void RewardARandomGift()
     {
         // score * 25 is computed in int before dividing.
-        int num = ((ScoreHandler.instance.score * 25) / 100);
-        ScoreHandler.instance.increaseSpecialPoints(num);
-        rewardText.text = num.ToString();
+        int bonusPoints = ((ScoreHandler.instance.score * 25) / 100);
+        ScoreHandler.instance.increaseSpecialPoints(bonusPoints);
+        rewardText.text = bonusPoints.ToString();
     }
 
     /// <summary>
@@ -435,7 +435,7 @@ public class GameOverGUI : MonoBehaviour
 
             // The plane icon is taken from the shop item's SpriteRenderer, so each shop item needs
             // one.
-            unlockImagePlanes.GetComponent<Image>().sprite = shopItem2.gameObject.GetComponent<SpriteRenderer>().sprite;
+            unlockImagePlanes.GetComponent<Image>().sprite = shopItem2.GetComponent<SpriteRenderer>().sprite;
 
             unlockText1.text = LocalizationManager.GameOverNewPlanesAvailableTextString + shopItem2.name;
             shopItem2.GetComponent<ShopItem>().unlocked1 = true;
@@ -1437,7 +1437,7 @@ public class GameOverGUI : MonoBehaviour
         if (MissionManager.instance.freePlay == "false" && ModeSelector.instance.gameMode == GameMode.career)
         {
             GUIManager.instance.ShowPreGameGUI();
-            PreGameGUI.instance.GetPlayerLevel();  //for link p-2: get current level number
+            PreGameGUI.instance.GetPlayerLevel();  //get current level number
         }
         else if (MissionManager.instance.freePlay == "false" && ModeSelector.instance.gameMode == GameMode.survival)
         {

@@ -100,8 +100,8 @@ public class InGameGUI : MonoBehaviour {
 	/// </summary>
 	public float timer;
 	
-	private int m;
-	private int s;
+	private int minutes;
+	private int seconds;
 	
 	public float timeSurvived;
 	
@@ -431,10 +431,10 @@ public class InGameGUI : MonoBehaviour {
 
 			
 			// Minutes and seconds for display, e.g. a timer of 125.7 shows "02:05".
-			m = (int)(timer / 60);
-			s = (int)(timer % 60);
+			minutes = (int)(timer / 60);
+			seconds = (int)(timer % 60);
 			
-			scoreText.text = m.ToString("00") + ":" + s.ToString("00");
+			scoreText.text = minutes.ToString("00") + ":" + seconds.ToString("00");
 			
 			timeSurvived = timer;
 			
@@ -446,10 +446,10 @@ public class InGameGUI : MonoBehaviour {
 		} else if(ModeSelector.instance.gameMode == GameMode.career){
 			timer += Time.deltaTime;
 
-			m = (int)(timer / 60);
-			s = (int)(timer % 60);
+			minutes = (int)(timer / 60);
+			seconds = (int)(timer % 60);
 
-			scoreText.text = m.ToString("00") + ":" + s.ToString("00");
+			scoreText.text = minutes.ToString("00") + ":" + seconds.ToString("00");
 
 		} else if(ModeSelector.instance.gameMode == GameMode.timeattack){
 			
@@ -801,14 +801,14 @@ public class InGameGUI : MonoBehaviour {
 		Obj3Completed = false;
 		Obj4Completed = false;
 		Obj5Completed = false;
-		// The all-met flag ends with its round too; GameManager reads it for a one more chance in every mode.
+		// continueGame is reset too: GameManager checks it before offering one more chance, in every mode.
 		continueGame = false;
 	}
 	
-	public void OnTutorialButtonClick(int num){
+	public void OnTutorialButtonClick(int menuType){
 		SoundsManager.instance.PlayMenuButtonSound();
 		GUIManager.instance.ShowTutorialGUI();
-		TutorialGUI.instance.menuType = num;
+		TutorialGUI.instance.menuType = menuType;
 		
 	}
 	

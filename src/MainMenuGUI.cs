@@ -153,7 +153,7 @@ public class MainMenuGUI : MonoBehaviour
 			// timer can pass 1 on the last frame, so the colour is set to the end value after the
 			// loop.
 			timer += Time.deltaTime;
-			dailyBonusVipCoinsText.color = Color.Lerp(dailyBonusVipCoinsTextColors[1], dailyBonusVipCoinsTextColors[0], timer / 1);
+			dailyBonusVipCoinsText.color = Color.Lerp(dailyBonusVipCoinsTextColors[1], dailyBonusVipCoinsTextColors[0], timer);
 			yield return null;
 		}
 		dailyBonusVipCoinsText.color = dailyBonusVipCoinsTextColors[0];
@@ -196,41 +196,41 @@ public class MainMenuGUI : MonoBehaviour
 			// scene layout.
 			if ((Screen.width == 1125) && (Screen.height == 2436))
 			{
-				var a = highscoreText.rectTransform.anchoredPosition;
-				a.y = 51;
-				highscoreText.rectTransform.anchoredPosition = a;
+				var highscorePos = highscoreText.rectTransform.anchoredPosition;
+				highscorePos.y = 51;
+				highscoreText.rectTransform.anchoredPosition = highscorePos;
 
-				var b = Logo.rectTransform.anchoredPosition;
-				b.y = 152;
-				Logo.rectTransform.anchoredPosition = b;
+				var logoPos = Logo.rectTransform.anchoredPosition;
+				logoPos.y = 152;
+				Logo.rectTransform.anchoredPosition = logoPos;
 
-				var c = coinImage.rectTransform.anchoredPosition;
-				c.y = -24;
-				coinImage.rectTransform.anchoredPosition = c;
+				var coinImagePos = coinImage.rectTransform.anchoredPosition;
+				coinImagePos.y = -24;
+				coinImage.rectTransform.anchoredPosition = coinImagePos;
 
-				var d = specialPointsText.rectTransform.anchoredPosition;
-				d.y = -24;
-				specialPointsText.rectTransform.anchoredPosition = d;
+				var specialPointsPos = specialPointsText.rectTransform.anchoredPosition;
+				specialPointsPos.y = -24;
+				specialPointsText.rectTransform.anchoredPosition = specialPointsPos;
 
-				var e = buyButton.GetComponent<RectTransform>().anchoredPosition;
-				e.y = -24;
-				buyButton.GetComponent<RectTransform>().anchoredPosition = e;
+				var buyButtonPos = buyButton.GetComponent<RectTransform>().anchoredPosition;
+				buyButtonPos.y = -24;
+				buyButton.GetComponent<RectTransform>().anchoredPosition = buyButtonPos;
 
-				var f = levelbg.rectTransform.anchoredPosition;
-				f.y = -64;
-				levelbg.rectTransform.anchoredPosition = f;
+				var levelBgPos = levelbg.rectTransform.anchoredPosition;
+				levelBgPos.y = -64;
+				levelbg.rectTransform.anchoredPosition = levelBgPos;
 
-				var g = ShareBtn.GetComponent<RectTransform>().anchoredPosition;
-				g.y = -26;
-				ShareBtn.GetComponent<RectTransform>().anchoredPosition = g;
+				var shareBtnPos = ShareBtn.GetComponent<RectTransform>().anchoredPosition;
+				shareBtnPos.y = -26;
+				ShareBtn.GetComponent<RectTransform>().anchoredPosition = shareBtnPos;
 
-				var h = audioBtn.GetComponent<RectTransform>().anchoredPosition;
-				h.y = -29;
-				audioBtn.GetComponent<RectTransform>().anchoredPosition = h;
+				var audioBtnPos = audioBtn.GetComponent<RectTransform>().anchoredPosition;
+				audioBtnPos.y = -29;
+				audioBtn.GetComponent<RectTransform>().anchoredPosition = audioBtnPos;
 
-				var i = vipDailyBonusText.rectTransform.anchoredPosition;
-				i.y = 234;
-				vipDailyBonusText.rectTransform.anchoredPosition = i;
+				var vipDailyBonusPos = vipDailyBonusText.rectTransform.anchoredPosition;
+				vipDailyBonusPos.y = 234;
+				vipDailyBonusText.rectTransform.anchoredPosition = vipDailyBonusPos;
 
 			}
 		}
@@ -339,10 +339,8 @@ public class MainMenuGUI : MonoBehaviour
 	public void OnRateButtonClick()
 	{
 		SoundsManager.instance.PlayMenuButtonSound();
-		string appstoreUrl = string.Empty;
 		// The Android store URL is used on every platform; iOSAppStoreUrl is never read here.
-		appstoreUrl = androidAppStoreUrl;
-		Application.OpenURL(appstoreUrl);
+		Application.OpenURL(androidAppStoreUrl);
 	}
 
 	public void OnLeaderboardButtonClick()
@@ -351,14 +349,14 @@ public class MainMenuGUI : MonoBehaviour
 		Leaderboard.instance.showLeaderboard();
 		
 	}
-	public void OnTutorialButtonClick(int num)
+	public void OnTutorialButtonClick(int menuType)
 	{
 		SoundsManager.instance.PlayMenuButtonSound();
 		GUIManager.instance.ShowTutorialGUI();
 		TutorialGUI.instance.ResetTutorial();
 		// The tutorial is reset before menuType is set, so the reset runs with the previous
 		// menuType.
-		TutorialGUI.instance.menuType = num;
+		TutorialGUI.instance.menuType = menuType;
 	}
 	public void OnCoinsShopButtonClick(string menu)
 	{

@@ -204,8 +204,7 @@ public class MultiGameOver : MonoBehaviour
     {
         string playername = SaveManager.Instance.state.multiPlayerId;
         string opponentplayername = multiPregame.matchRequestDetails.opponentname;
-        string platform = string.Empty;
-        platform = "android";
+        string platform = "android";
         string profilepic = string.Empty;
 
         if (SaveManager.Instance.state.googleSignIn)

@@ -403,12 +403,12 @@ public class MultiPregame : MonoBehaviour {
 			WWW imageRequest = new WWW (matchRequestDetails.opponentprofilepic);
 			yield return imageRequest;
 			if (imageRequest.error == null)
-				oppPic.sprite = Sprite.Create ((Texture2D)imageRequest.texture, new Rect (0, 0, imageRequest.texture.width, imageRequest.texture.height), new Vector2 (0.5f, 0.5f));
+				oppPic.sprite = Sprite.Create (imageRequest.texture, new Rect (0, 0, imageRequest.texture.width, imageRequest.texture.height), new Vector2 (0.5f, 0.5f));
 		}
 	}
 
 	IEnumerator DisableMatchGo () {
-		// A reply came, so the request's give-up timer ends here and can't close a retry's panel.
+		// The request has ended, answered or failed, so its give-up timer stops and can't close a later request's panel.
 		StopCoroutine(cancleRequestCo);
 		yield return new WaitForSeconds (2f);
 		matchMakingGo.SetActive(false);

@@ -44,7 +44,7 @@ public class MultiProfile : MonoBehaviour {
 			WWW imageRequest = new WWW (GooglePlayGames.PlayGamesPlatform.Instance.GetUserImageUrl());
 			yield return imageRequest;
 			if (imageRequest.error == null)
-				playerPicSprite = Sprite.Create ((Texture2D)imageRequest.texture, new Rect (0,0,imageRequest.texture.width, imageRequest.texture.height), new Vector2(0.5f,0.5f));
+				playerPicSprite = Sprite.Create (imageRequest.texture, new Rect (0,0,imageRequest.texture.width, imageRequest.texture.height), new Vector2(0.5f,0.5f));
 		}
 		yield return null;
 	}

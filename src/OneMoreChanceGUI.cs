@@ -88,25 +88,25 @@ public class OneMoreChanceGUI : MonoBehaviour
 	{
 		if ((Screen.width == 1125) && (Screen.height == 2436))
 		{
-			var a = scoreText.rectTransform.anchoredPosition;
-			a.y = -31;
-			scoreText.rectTransform.anchoredPosition = a;
+			var scoreTextPos = scoreText.rectTransform.anchoredPosition;
+			scoreTextPos.y = -31;
+			scoreText.rectTransform.anchoredPosition = scoreTextPos;
 
-			var b = specialPointsText.rectTransform.anchoredPosition;
-			b.y = -53;
-			specialPointsText.rectTransform.anchoredPosition = b;
+			var specialPointsPos = specialPointsText.rectTransform.anchoredPosition;
+			specialPointsPos.y = -53;
+			specialPointsText.rectTransform.anchoredPosition = specialPointsPos;
 
-			var c = levelbg.rectTransform.anchoredPosition;
-			c.y = -64;
-			levelbg.rectTransform.anchoredPosition = c;
+			var levelBgPos = levelbg.rectTransform.anchoredPosition;
+			levelBgPos.y = -64;
+			levelbg.rectTransform.anchoredPosition = levelBgPos;
 
-			var d = coinImage.rectTransform.anchoredPosition;
-			d.y = -40;
-			coinImage.rectTransform.anchoredPosition = d;	
+			var coinImagePos = coinImage.rectTransform.anchoredPosition;
+			coinImagePos.y = -40;
+			coinImage.rectTransform.anchoredPosition = coinImagePos;	
 
-			var h = timerImage.rectTransform.anchoredPosition;
-			h.y = -26;
-			timerImage.rectTransform.anchoredPosition = h;
+			var timerImagePos = timerImage.rectTransform.anchoredPosition;
+			timerImagePos.y = -26;
+			timerImage.rectTransform.anchoredPosition = timerImagePos;
 		}
 	}
 

@@ -15,8 +15,6 @@ public class RateManager : MonoBehaviour {
 
     public void rateGame()
     {
-        string appStoreUrl = string.Empty;
-        appStoreUrl = androidAppStoreUrl;
-        Application.OpenURL(appStoreUrl);
+        Application.OpenURL(androidAppStoreUrl);
     }
 }

@@ -12,10 +12,10 @@ public class Shine : MonoBehaviour {
 	public float approachSpeed = 0.5f;
 	public float x1 = 1f;
 	public float x2 = 1.25f;
-	float currentRatio = 1f;
+	float currentX = 1f;
 
 	void Start () {
-		currentRatio = x1;
+		currentX = x1;
 		shineOn = true;
 	}
 
@@ -25,22 +25,22 @@ public class Shine : MonoBehaviour {
 
 	void DoShine () {
 		// Reaching x2 hides the image for the return sweep; reaching x1 shows it at alpha 0.5.
-		if (currentRatio >= x2){
+		if (currentX >= x2){
 			shineOn = true;
 			shineImg.color = new Color (1f,1f,1f,0f);
-		} else if (currentRatio <= x1) {
+		} else if (currentX <= x1) {
 			shineOn = false;
 			shineImg.color = new Color (1f,1f,1f,0.5f);
 		}
 
-		if (currentRatio <= x2 && shineOn == false) {
-			currentRatio = Mathf.MoveTowards (currentRatio, x2, Time.deltaTime * approachSpeed);
-			shineImg.transform.localPosition = new Vector3 (currentRatio, shineImg.transform.localPosition.y, shineImg.transform.localPosition.z);
+		if (currentX <= x2 && shineOn == false) {
+			currentX = Mathf.MoveTowards (currentX, x2, Time.deltaTime * approachSpeed);
+			shineImg.transform.localPosition = new Vector3 (currentX, shineImg.transform.localPosition.y, shineImg.transform.localPosition.z);
 		}
 
-		if (currentRatio >= x1 && shineOn == true) {
-			currentRatio = Mathf.MoveTowards (currentRatio, x1, Time.deltaTime * approachSpeed);
-			shineImg.transform.localPosition = new Vector3 (currentRatio, shineImg.transform.localPosition.y, shineImg.transform.localPosition.z);
+		if (currentX >= x1 && shineOn == true) {
+			currentX = Mathf.MoveTowards (currentX, x1, Time.deltaTime * approachSpeed);
+			shineImg.transform.localPosition = new Vector3 (currentX, shineImg.transform.localPosition.y, shineImg.transform.localPosition.z);
 		}
 	}
 

@@ -13,10 +13,10 @@ public class TextFadeInEffect : MonoBehaviour
     {
         // Forced to opaque white, whatever colour was set in the inspector.
         text.color = Color.white;
-        StartCoroutine(spriteEffect());
+        StartCoroutine(fadeOutText());
     }
 
-    IEnumerator spriteEffect()
+    IEnumerator fadeOutText()
     {
         // Waits fadeTimer seconds of scaled game time before continuing.
         yield return new WaitForSeconds(fadeTimer);

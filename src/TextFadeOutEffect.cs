@@ -14,14 +14,14 @@ public class TextFadeOutEffect : MonoBehaviour
         // Forced to opaque white, so the fade always starts from full alpha, whatever the
         // inspector colour.
         text.color = Color.white;
-        StartCoroutine(spriteEffect());
+        StartCoroutine(fadeOutText());
     }
 
     /// <summary>
     /// After fadeTimer seconds, alpha drops to zero over lerpTime (one second); the text object
     /// itself is kept.
     /// </summary>
-    IEnumerator spriteEffect()
+    IEnumerator fadeOutText()
     {
         yield return new WaitForSeconds(fadeTimer);
 
