@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 1, 2, 13, 14, 21: start and main menu, language, back key, settings and tutorial,
+// Start and main menu, language, back key, settings and tutorial,
 // leaderboard / share / rate; then the rules they rest on.
 public class MenuTests : GameTest
 {

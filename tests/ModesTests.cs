@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 3, 10, 11: choosing a mode on the main menu's scroll, survival and time attack.
+// Choosing a mode on the main menu's scroll, survival and time attack.
 public class ModesTests : GameTest
 {
     // A start at the given career level, with the spawns seeded.
@@ -33,7 +33,7 @@ public class ModesTests : GameTest
         return Printed("tap SnapScroll.GoToPage " + page, "tap MainMenuGUI.OnLeaderboardButtonClick");
     }
 
-    // Job 3: the page picks the mode and the high-score line; locked modes show the popup;
+    // The page picks the mode and the high-score line; locked modes show the popup;
     // multiplayer opens its own pre-game screen.
     [Fact]
     public void ModeScrollPicksModeLineLocksAndMultiplayerScreen()
@@ -60,7 +60,7 @@ public class ModesTests : GameTest
         Assert.Null(Active<MainMenuGUI>());
     }
 
-    // Job 10: faster game time, the seconds survived on the HUD, the best time kept, shown on the
+    // Faster game time, the seconds survived on the HUD, the best time kept, shown on the
     // game-over time panel and reported to the survival board.
     [Fact]
     public void SurvivalRoundCountsTimeKeepsBestAndReportsIt()
@@ -87,7 +87,7 @@ public class ModesTests : GameTest
         Assert.Contains(">4 SEC.", GUIManager.instance.mainMenuGUI.highscoreText.text);
     }
 
-    // Job 11: the 60 s countdown, bonus seconds for a coin, "Time up" at 0, the high score kept
+    // The 60 s countdown, bonus seconds for a coin, "Time up" at 0, the high score kept
     // and reported to the time-attack board.
     [Fact]
     public void TimeAttackCountsDownWithBonusAndEndsTimeUp()

@@ -5,7 +5,7 @@ using System.Net;
 using UnityEngine;
 using Xunit;
 
-// Job 20: multiplayer against the server stand-in, and job 22: the network utilities.
+// Multiplayer against the server stand-in, and the network utilities.
 public class MultiplayerTests : GameTest
 {
     // A start of the game whose fixed addresses reach the given port (the server stand-in, or a
@@ -40,7 +40,7 @@ public class MultiplayerTests : GameTest
 
     static void OpenPregame() => Play("tap SnapScroll.GoToPage 1", "tap MainMenuGUI.OnPlayButtonClick");
 
-    // Job 20: pre-game screen, match found against a game posted earlier, 3-2-1, bet taken, live
+    // Pre-game screen, match found against a game posted earlier, 3-2-1, bet taken, live
     // opponent score, game over won (a tie counts), coins x2, wins + 1, result posted.
     [Fact]
     public void MatchAgainstPostedGameEndsOnGameOverAndPostsResult()
@@ -85,7 +85,7 @@ public class MultiplayerTests : GameTest
         Assert.Equal(Match.playerScore, posted.FinalScore);
     }
 
-    // Job 20: no server: the no-connection popup; with the server but too few coins: the coins popup.
+    // No server: the no-connection popup; with the server but too few coins: the coins popup.
     [Fact]
     public void PlayShowsNoConnectionThenTooFewCoinsPopups()
     {
@@ -145,7 +145,7 @@ public class MultiplayerTests : GameTest
         Assert.Equal(500, PlayerPrefs.GetInt("SPECIALPOINTS"));
     }
 
-    // Job 20: the exit button needs a second tap within the 3 s warning; leaving shows the
+    // The exit button needs a second tap within the 3 s warning; leaving shows the
     // lost-connection popup on the pre-game screen, the bet is gone and nothing is posted.
     [Fact]
     public void ExitNeedsTwoTapsAndShowsLostConnectionPopup()
@@ -254,7 +254,7 @@ public class MultiplayerTests : GameTest
         Assert.Equal(2, SaveManager.Instance.state.multiWins);
     }
 
-    // Job 22: the connection check, each time the multiplayer screen opens, and CheckNet reach the
+    // The connection check, each time the multiplayer screen opens, and CheckNet reach the
     // server stand-in through the host map, and say offline without it; GetIpAdd asks the address
     // lookup through the proxy.
     [Fact]

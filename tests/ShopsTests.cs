@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.Purchasing;
 using Xunit;
 
-// Jobs 15-19: the plane shop, the power-up shop, the coin shop through the store stand-in, the
+// The plane shop, the power-up shop, the coin shop through the store stand-in, the
 // daily trial plane and the holiday jet trial; then the rules they rest on.
 public class ShopsTests : GameTest
 {
